@@ -1,0 +1,62 @@
+/*
+ * Lets the user pick a saved settings file, reads its stored numbers in a fixed order into text
+ * boxes, and reports success or an I/O failure in the status label.
+ */
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+public partial class SettingsForm : Form
+{
+
+	void LoadSettingsClick(object sender, EventArgs e)
+	{
+
+		// The dialog opens in the settings subfolder of the path held in Title.
+		OpenDialogRow08.InitialDirectory = Title + @"\settings";
+
+		if (OpenDialogRow08.ShowDialog() == DialogResult.OK)
+		{
+
+			var fileName = OpenDialogRow08.FileName;
+			try
+			{
+				var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+				var reader = new BinaryReader(stream);
+				TextBoxRow152.Text = ReadSingleValue(reader).ToString();
+				// Values are read back to back, so this order must match the file's layout; a
+				// short file throws EndOfStreamException, which the IOException handler catches.
+				TextBoxRow153.Text = reader.ReadSingle().ToString();
+				TextBoxRow154.Text = reader.ReadSingle().ToString();
+				TextBoxRow151.Text = reader.ReadSingle().ToString();
+				TextBoxRow142.Text = reader.ReadSingle().ToString();
+				reader.Close();
+				stream.Close();
+				statusLabel.Visible = true;
+				statusLabel.Text = "| File is loaded";
+				IsMuted = true;
+			}
+			catch (IOException)
+			{
+				statusLabel.Visible = true;
+				statusLabel.Text = "| Unable to load file";
+			}
+
+		}
+
+		statusLabel.Visible = false;
+
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		// The field is released only on an explicit dispose, not from a finalizer.
+		if (disposing && _cxa6CSD7bWdPckRb6oAdexBfXCT != null)
+		{
+			_cxa6CSD7bWdPckRb6oAdexBfXCT.Dispose();
+		}
+
+		base.Dispose(disposing);
+	}
+
+}
