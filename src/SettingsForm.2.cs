@@ -4,12 +4,16 @@
  * `InitializeComponent` and sets list defaults after it. `Title` holds the working directory, and
  * `OpenSettingsFile` later uses it to find the settings folder. The file is read in a fixed order
  * of fields, and each field goes straight into a text box or a list index. The about box runs on
- * its own thread with its own message loop.
+ * its own thread with its own message loop. The timer's tick writes changed values into a running
+ * LFS process.
  */
 using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
 
 public partial class SettingsForm : Form
 {
@@ -25,7 +29,7 @@ public partial class SettingsForm : Form
         HashState hashState = new HashState(949981725u);
         Items = new ItemCollection();
         Title = Directory.GetCurrentDirectory();
-        LinkMode = 1;
+        Volume = 1;
         Gain = 1;
         Delay = 1;
         Velocity = 1;
@@ -64,6 +68,95 @@ public partial class SettingsForm : Form
         PlaybackTimer.Enabled = true;
         PlaybackTimer.Interval = 8;
         PlaybackTimer.Tick += new EventHandler(PlaybackTimer_Tick);
+    }
+
+    /// <summary>
+    /// The LFS process the timer is attached to; null until one is found.
+    /// </summary>
+    private Process Game;
+
+    /// <summary>
+    /// Attaches to a running LFS, keeping its main module's base in `Options.Word1`, then writes
+    /// what a raised flag marks as changed into each car slot: `IsDirty` the six setup groups as
+    /// ChannelA-F, `IsMuted` the three profiles as PatternA-C. Each flag is lowered before the
+    /// controls are read, so a bad number throws once and not on every tick.
+    /// </summary>
+    private void PlaybackTimer_Tick(object sender, EventArgs e)
+    {
+        if (Game == null || Game.HasExited)
+        {
+            Process[] found = GetProcessesByName("LFS");
+            if (found.Length == 0)
+            {
+                Game = null;
+                return;
+            }
+            Game = found[0];
+            ProcessMemory.OpenProcess(Game.Id);
+            Options.Word1 = (ulong)GetProcessMainModule(Game).BaseAddress.ToInt64();
+        }
+        if (IsDirty)
+        {
+            IsDirty = false;
+            FillRecord(ChannelA, new Control[] { ComboRow01, TextBoxRow08, TextBoxRow07, TextBoxRow09, TextBoxRow10 }, new Control[] { TextBoxRow06, TextBoxRow02, TextBoxRow01, TextBoxRow03, TextBoxRow05, TextBoxRow04, TextBoxRow61 });
+            FillRecord(ChannelB, new Control[] { ComboRow02, TextBoxRow12, TextBoxRow11, TextBoxRow13, TextBoxRow14 }, new Control[] { TextBoxRow20, TextBoxRow16, TextBoxRow15, TextBoxRow17, TextBoxRow19, TextBoxRow18, TextBoxRow66 });
+            FillRecord(ChannelC, new Control[] { ComboRow03, TextBoxRow22, TextBoxRow21, TextBoxRow23, TextBoxRow24 }, new Control[] { TextBoxRow30, TextBoxRow26, TextBoxRow25, TextBoxRow27, TextBoxRow29, TextBoxRow28, TextBoxRow65 });
+            FillRecord(ChannelD, new Control[] { ComboRow06, TextBoxRow52, TextBoxRow51, TextBoxRow53, TextBoxRow54 }, new Control[] { TextBoxRow60, TextBoxRow56, TextBoxRow55, TextBoxRow57, TextBoxRow59, TextBoxRow58, TextBoxRow64 });
+            FillRecord(ChannelE, new Control[] { ComboRow05, TextBoxRow42, TextBoxRow41, TextBoxRow43, TextBoxRow44 }, new Control[] { TextBoxRow50, TextBoxRow46, TextBoxRow45, TextBoxRow47, TextBoxRow49, TextBoxRow48, TextBoxRow63 });
+            FillRecord(ChannelF, new Control[] { ComboRow04, TextBoxRow32, TextBoxRow31, TextBoxRow33, TextBoxRow34 }, new Control[] { TextBoxRow40, TextBoxRow36, TextBoxRow35, TextBoxRow37, TextBoxRow39, TextBoxRow38, TextBoxRow62 });
+            WriteRecords(ConfigHost.PointerOffsets.Slot01, ConfigHost.ChannelSettings.Slot01, ChannelA, ChannelB, ChannelC, ChannelD, ChannelE, ChannelF);
+            WriteRecords(ConfigHost.PointerOffsets.Slot02, ConfigHost.ChannelSettings.Slot02, ChannelA, ChannelB, ChannelC, ChannelD, ChannelE, ChannelF);
+            WriteRecords(ConfigHost.PointerOffsets.Slot03, ConfigHost.ChannelSettings.Slot03, ChannelA, ChannelB, ChannelC, ChannelD, ChannelE, ChannelF);
+        }
+        if (IsMuted)
+        {
+            IsMuted = false;
+            FillRecord(PatternA, new Control[] { ComboRow15, ComboRow16, ComboRow18, TextBoxRow111, ComboRow17, ComboRow14, ComboRow22, ComboRow20 }, new Control[] { TextBoxRow108, TextBoxRow110, TextBoxRow109, TextBoxRow107, TextBoxRow106, TextBoxRow104, TextBoxRow105, TextBoxRow99, TextBoxRow103, TextBoxRow102, TextBoxRow101, TextBoxRow100, TrackBarRow06, TextBoxRow136, TextBoxRow134, TextBoxRow133, TextBoxRow139, TextBoxRow138, TextBoxRow137, TextBoxRow135, TrackBarRow04, TextBoxRow121, TextBoxRow122, TextBoxRow125, TextBoxRow124, TextBoxRow123, TextBoxRow120, TextBoxRow119, TextBoxRow147, TextBoxRow148, TextBoxRow149, TextBoxRow150, TextBoxRow141, TextBoxRow159, TextBoxRow156 });
+            FillRecord(PatternB, new Control[] { ComboSource, ComboTarget, ComboMapping, TextBoxAlias, ComboScale, ComboTheme, ComboRow08, ComboRow07 }, new Control[] { TextBoxHost, TextBoxPort, TextBoxUser, TextBoxToken, TextBoxKey, TextBoxLabel, TextBoxSecret, TextBoxRow71, TextBoxRow67, TextBoxRow70, TextBoxRow69, TextBoxRow68, TrackBarRow02, TextBoxRow82, TextBoxRow80, TextBoxRow79, TextBoxRow85, TextBoxRow84, TextBoxRow83, TextBoxRow81, TrackBarRow01, TextBoxRow74, TextBoxRow75, TextBoxRow78, TextBoxRow77, TextBoxRow76, TextBoxRow73, TextBoxRow72, TextBoxRow143, TextBoxRow144, TextBoxRow145, TextBoxRow146, TextBoxRow140, TextBoxRow160, TextBoxRow157 });
+            FillRecord(PatternC, new Control[] { ComboRow10, ComboRow11, ComboRow13, TextBoxRow98, ComboRow12, ComboRow09, ComboRow21, ComboRow19 }, new Control[] { TextBoxRow95, TextBoxRow97, TextBoxRow96, TextBoxRow94, TextBoxRow93, TextBoxRow91, TextBoxRow92, TextBoxRow86, TextBoxRow90, TextBoxRow89, TextBoxRow88, TextBoxRow87, TrackBarRow05, TextBoxRow129, TextBoxRow127, TextBoxRow126, TextBoxRow132, TextBoxRow131, TextBoxRow130, TextBoxRow128, TrackBarRow03, TextBoxRow114, TextBoxRow115, TextBoxRow118, TextBoxRow117, TextBoxRow116, TextBoxRow113, TextBoxRow112, TextBoxRow152, TextBoxRow153, TextBoxRow154, TextBoxRow151, TextBoxRow142, TextBoxRow158, TextBoxRow155 });
+            WriteRecords(ConfigHost.PointerOffsets.Slot01, ConfigHost.PatternSettings.Slot01, PatternA);
+            WriteRecords(ConfigHost.PointerOffsets.Slot02, ConfigHost.PatternSettings.Slot02, PatternB);
+            WriteRecords(ConfigHost.PointerOffsets.Slot03, ConfigHost.PatternSettings.Slot03, PatternC);
+        }
+    }
+
+    /// <summary>
+    /// Sets a record's fields Short1, Short2, ... and Float1, Float2, ... from the given controls:
+    /// a combo box gives its index, a trackbar its value and a text box its number.
+    /// </summary>
+    private static void FillRecord(object record, Control[] shorts, Control[] floats)
+    {
+        for (int i = 0; i < shorts.Length; i++)
+            record.GetType().GetField("Short" + (i + 1)).SetValue(record, Convert.ToInt16(GetControlValue(shorts[i])));
+        for (int i = 0; i < floats.Length; i++)
+            record.GetType().GetField("Float" + (i + 1)).SetValue(record, Convert.ToSingle(GetControlValue(floats[i])));
+    }
+
+    private static object GetControlValue(Control control)
+    {
+        if (control is ComboBox)
+            return ((ComboBox)control).SelectedIndex;
+        if (control is TrackBar)
+            return ((TrackBar)control).Value;
+        return control.Text;
+    }
+
+    /// <summary>
+    /// Writes the records' fields in declared order, little-endian and back to back, at the given
+    /// offset inside the car block whose 32-bit address sits at `Options.Word1` plus pointerOffset.
+    /// </summary>
+    private void WriteRecords(int pointerOffset, int offset, params object[] records)
+    {
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter writer = new BinaryWriter(stream);
+        foreach (object record in records)
+            foreach (FieldInfo field in record.GetType().GetFields().OrderBy(f => f.MetadataToken))
+                if (field.FieldType == typeof(short))
+                    writer.Write((short)field.GetValue(record));
+                else
+                    writer.Write((float)field.GetValue(record));
+        byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + pointerOffset, 4u, out int bytesRead);
+        ProcessMemory.WriteProcessMemory((IntPtr)(BitConverter.ToInt32(pointer, 0) + offset), (uint)stream.Length, stream.ToArray());
     }
 
     private void ToggleCheckBox(CheckBox checkbox) => checkbox.Checked = !checkbox.Checked;

@@ -12,19 +12,19 @@ using System.Windows.Forms;
 public partial class SettingsForm : Form
 {
     /// <summary>
-    /// Opens the dialog held in _9lYUnZ83PICeTWP46lFgla6MVid and, on OK, writes 72 values to the
+    /// Opens the dialog held in SaveDialogRow01b and, on OK, writes 72 values to the
     /// chosen file: 30 Int16 values and 42 Single values.
     /// </summary>
     private void OnSaveButtonClick(object sender, EventArgs e)
     {
         // The dialog starts in the form's Title followed by "\settings", so Title is treated here
         // as a folder path.
-        SetDialogInitialDirectory(_9lYUnZ83PICeTWP46lFgla6MVid, ConcatStrings(Title, "\\settings"));
+        SetDialogInitialDirectory(SaveDialogRow01b, ConcatStrings(Title, "\\settings"));
         // Any result other than OK skips the write entirely and falls through to the final status
         // line.
-        if (ShowDialogBox(_9lYUnZ83PICeTWP46lFgla6MVid) == DialogResult.OK)
+        if (ShowDialogBox(SaveDialogRow01b) == DialogResult.OK)
         {
-            string fileName = GetDialogFileName(_9lYUnZ83PICeTWP46lFgla6MVid);
+            string fileName = GetDialogFileName(SaveDialogRow01b);
             try
             {
                 // FileMode.Create makes a new file or truncates an existing one, so an old setup
@@ -52,15 +52,15 @@ public partial class SettingsForm : Form
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow03)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow05)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow04)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(_8qrhCCultRrneXru37WoNBO0UPl)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow15)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow20)));
                 WriteInt16Value(writer, ToInt16Value(GetSelectedIndex(ComboRow02)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow12)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow11)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow13)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow14)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(_6iMgyrYUNhIP0kZviBJK79RTEDH)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(_ZFibbev2cipd3fP6pExAhviEYNp)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow16)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow31)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow17)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow19)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow18)));
@@ -97,14 +97,14 @@ public partial class SettingsForm : Form
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow44)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow46)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow45)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(_WqPseDIAK9S7fW6u0jglIsI1kLf)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow32)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow49)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow48)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow63)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow40)));
                 WriteInt16Value(writer, ToInt16Value(GetSelectedIndex(ComboRow04)));
-                WriteInt16Value(writer, ParseInt16(GetControlText(_Q4YucHKJB9fJST5KbVEicrge3TM)));
-                WriteInt16Value(writer, ParseInt16(GetControlText(_sA3FwnH9cros1yLlx6azNpBvp2b)));
+                WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow47)));
+                WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow61)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow33)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow34)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow36)));

@@ -9,8 +9,8 @@
 using System; using System.Drawing; using System.Windows.Forms; using System.Diagnostics; using System.IO; using System.Threading;
 public partial class SettingsForm : Form {
 private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
-    // The dialog opens in the settings subfolder under _settingsPath.
-    OpenDialogRow04 . InitialDirectory = _settingsPath + "\\settings" ;
+    // The dialog opens in the settings subfolder under Title.
+    OpenDialogRow04 . InitialDirectory = Title + "\\settings" ;
     // Only an OK result loads anything. On cancel, control goes straight to the last line of the
     // method.
     if ( OpenDialogRow04 . ShowDialog () == DialogResult . OK ) {
@@ -180,9 +180,9 @@ private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
     Br . Close ();
             F . Close ();
         // Reached only when every read succeeds. IsMuted is set to true only on this path.
-        _statusLabel . Visible = true; _statusLabel . Text = "| File is loaded"; IsMuted = true;
-        } catch ( IOException ) { _statusLabel . Visible = true; _statusLabel . Text = "| Unable to load file"; }
+        statusLabel . Visible = true; statusLabel . Text = "| File is loaded"; IsMuted = true;
+        } catch ( IOException ) { statusLabel . Visible = true; statusLabel . Text = "| Unable to load file"; }
     }
     // Runs on every path out of the handler: dialog cancelled, load succeeded, or IOException
     // caught. The status label is therefore hidden when the method returns.
-    _statusLabel . Visible = false ; }}
+    statusLabel . Visible = false ; }}

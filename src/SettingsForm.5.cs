@@ -72,7 +72,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow100.Text));
                 // The track bar position is stored as a 4-byte Int32, unlike the 2-byte combo
                 // indexes.
-                writeBinary.Write(Convert.ToInt32(TrackBarRow04.Value));
+                writeBinary.Write(Convert.ToInt32(TrackBarRow06.Value));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow136.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow134.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow133.Text));
@@ -81,8 +81,6 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow138.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow137.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow135.Text));
-                // TrackBarRow04 is written a second time here, so its value occupies two slots in
-                // the file and both must be accounted for when reading.
                 writeBinary.Write(Convert.ToInt32(TrackBarRow04.Value));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow121.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow122.Text));
@@ -110,9 +108,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow70.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow69.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow68.Text));
-                // TrackBarRow01 is also written twice in this group, here and again after
-                // TextBoxRow81.
-                writeBinary.Write(Convert.ToInt32(TrackBarRow01.Value));
+                writeBinary.Write(Convert.ToInt32(TrackBarRow02.Value));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow82.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow80.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow79.Text));
@@ -148,9 +144,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow89.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow88.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow87.Text));
-                // TrackBarRow03 likewise appears twice, here and again after TextBoxRow128, each
-                // time as a 4-byte Int32.
-                writeBinary.Write(Convert.ToInt32(TrackBarRow03.Value));
+                writeBinary.Write(Convert.ToInt32(TrackBarRow05.Value));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow129.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow127.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow126.Text));

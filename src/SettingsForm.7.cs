@@ -63,9 +63,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow101.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow100.Text));
                 // A TrackBar value is already an int and is stored as a 4-byte Int32.
-                // TrackBarRow04 is written again a few values later, so it takes two Int32 slots
-                // in the record.
-                writer.Write(System.Convert.ToInt32(TrackBarRow04.Value));
+                writer.Write(System.Convert.ToInt32(TrackBarRow06.Value));
                 writer.Write(System.Convert.ToSingle(TextBoxRow136.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow134.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow133.Text));
@@ -104,10 +102,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow70.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow69.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow68.Text));
-                // The pattern used for TrackBarRow04 repeats here for TrackBarRow01, and further
-                // on for TrackBarRow03: the value is written before a block of fields and again
-                // after it.
-                writer.Write(System.Convert.ToInt32(TrackBarRow01.Value));
+                writer.Write(System.Convert.ToInt32(TrackBarRow02.Value));
                 writer.Write(System.Convert.ToSingle(TextBoxRow82.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow80.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow79.Text));
@@ -143,7 +138,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow89.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow88.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow87.Text));
-                writer.Write(System.Convert.ToInt32(TrackBarRow03.Value));
+                writer.Write(System.Convert.ToInt32(TrackBarRow05.Value));
                 writer.Write(System.Convert.ToSingle(TextBoxRow129.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow127.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow126.Text));

@@ -51,9 +51,9 @@ public partial class SettingsForm : Form
 	protected override void Dispose(bool disposing)
 	{
 		// The field is released only on an explicit dispose, not from a finalizer.
-		if (disposing && _cxa6CSD7bWdPckRb6oAdexBfXCT != null)
+		if (disposing && components != null)
 		{
-			_cxa6CSD7bWdPckRb6oAdexBfXCT.Dispose();
+			components.Dispose();
 		}
 
 		base.Dispose(disposing);

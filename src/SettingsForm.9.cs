@@ -518,6 +518,13 @@ public partial class SettingsForm : System.Windows.Forms.Form
     }
 
     /// <summary>
+    /// A plain list of items; the form creates one and keeps it.
+    /// </summary>
+    public class ItemCollection : System.Collections.Generic.List<object>
+    {
+    }
+
+    /// <summary>
     /// Six unsigned 64-bit values, 48 bytes of field data. As a class, its memory layout is not
     /// guaranteed to follow declaration order.
     /// </summary>
