@@ -13,7 +13,6 @@ public partial class SettingsForm : Form
     {
         components = CreateContainer();
         PlaybackTimer = CreateTimer(components);
-        ToolTipMain = CreateToolTip(components);
         OpenProjectDialog = CreateOpenFileDialog();
         OpenDialogRow01 = CreateOpenFileDialog();
         OpenDialogRow02 = CreateOpenFileDialog();
