@@ -87,10 +87,7 @@ public partial class SettingsForm : Form
         {
             Process[] found = GetProcessesByName("LFS");
             if (found.Length == 0)
-            {
-                Game = null;
                 return;
-            }
             Game = found[0];
             ProcessMemory.OpenProcess(Game.Id);
             Options.Word1 = (ulong)GetProcessMainModule(Game).BaseAddress.ToInt64();
@@ -135,10 +132,10 @@ public partial class SettingsForm : Form
     private static object GetControlValue(Control control)
     {
         if (control is ComboBox)
-            return ((ComboBox)control).SelectedIndex;
+            return GetSelectedIndex((ComboBox)control);
         if (control is TrackBar)
-            return ((TrackBar)control).Value;
-        return control.Text;
+            return GetTrackBarValue((TrackBar)control);
+        return GetControlText(control);
     }
 
     /// <summary>
