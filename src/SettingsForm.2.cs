@@ -219,7 +219,7 @@ public partial class SettingsForm : Form
                 TextBoxRow03.Text = br.ReadSingle().ToString();
                 TextBoxRow05.Text = br.ReadSingle().ToString();
                 TextBoxRow04.Text = br.ReadSingle().ToString();
-                TextBoxRow15.Text = br.ReadSingle().ToString();
+                TextBoxRow61.Text = br.ReadSingle().ToString();
                 TextBoxRow20.Text = br.ReadSingle().ToString();
                 ComboRow02.SelectedIndex = br.ReadInt16();
                 TextBoxRow12.Text = br.ReadInt16().ToString();
@@ -227,7 +227,7 @@ public partial class SettingsForm : Form
                 TextBoxRow13.Text = br.ReadInt16().ToString();
                 TextBoxRow14.Text = br.ReadInt16().ToString();
                 TextBoxRow16.Text = br.ReadSingle().ToString();
-                TextBoxRow31.Text = br.ReadSingle().ToString();
+                TextBoxRow15.Text = br.ReadSingle().ToString();
                 TextBoxRow17.Text = br.ReadSingle().ToString();
                 TextBoxRow19.Text = br.ReadSingle().ToString();
                 TextBoxRow18.Text = br.ReadSingle().ToString();
@@ -264,14 +264,14 @@ public partial class SettingsForm : Form
                 TextBoxRow44.Text = br.ReadInt16().ToString();
                 TextBoxRow46.Text = br.ReadSingle().ToString();
                 TextBoxRow45.Text = br.ReadSingle().ToString();
-                TextBoxRow32.Text = br.ReadSingle().ToString();
+                TextBoxRow47.Text = br.ReadSingle().ToString();
                 TextBoxRow49.Text = br.ReadSingle().ToString();
                 TextBoxRow48.Text = br.ReadSingle().ToString();
                 TextBoxRow63.Text = br.ReadSingle().ToString();
                 TextBoxRow40.Text = br.ReadSingle().ToString();
                 ComboRow04.SelectedIndex = br.ReadInt16();
-                TextBoxRow47.Text = br.ReadInt16().ToString();
-                TextBoxRow61.Text = br.ReadInt16().ToString();
+                TextBoxRow32.Text = br.ReadInt16().ToString();
+                TextBoxRow31.Text = br.ReadInt16().ToString();
                 TextBoxRow33.Text = br.ReadInt16().ToString();
                 TextBoxRow34.Text = br.ReadInt16().ToString();
                 TextBoxRow36.Text = br.ReadSingle().ToString();

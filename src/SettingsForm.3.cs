@@ -52,7 +52,7 @@ public partial class SettingsForm : Form
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow03)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow05)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow04)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow15)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow61)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow20)));
                 WriteInt16Value(writer, ToInt16Value(GetSelectedIndex(ComboRow02)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow12)));
@@ -60,7 +60,7 @@ public partial class SettingsForm : Form
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow13)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow14)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow16)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow31)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow15)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow17)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow19)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow18)));
@@ -97,14 +97,14 @@ public partial class SettingsForm : Form
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow44)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow46)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow45)));
-                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow32)));
+                WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow47)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow49)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow48)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow63)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow40)));
                 WriteInt16Value(writer, ToInt16Value(GetSelectedIndex(ComboRow04)));
-                WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow47)));
-                WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow61)));
+                WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow32)));
+                WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow31)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow33)));
                 WriteInt16Value(writer, ParseInt16(GetControlText(TextBoxRow34)));
                 WriteSingleValue(writer, ParseSingle(GetControlText(TextBoxRow36)));

@@ -254,7 +254,7 @@ public partial class SettingsForm : Form
         RadioRow01.Text = "1";
         RadioRow02.Text = "2";
         RadioRow03.Text = "3";
-        AddGroup(TabExtraTwo, GroupRow07 = CreateGroupBox(), "Devices", 190,
+        AddGroup(TabExtraTwo, CreateGroupBox(), "Devices", 190,
             ComboDevice = CreateComboBox(), ComboInput = CreateComboBox(), ComboOutput = CreateComboBox(), ComboBank = CreateComboBox(), ComboPreset = CreateComboBox());
         MainTabs.Controls.AddRange(new Control[] { TabGeneral, TabAdvanced, TabExtra, TabExtraTwo });
         MainTabs.SetBounds(0, 0, 870, 420);

@@ -83,6 +83,19 @@ public class FileJobTests : IDisposable
 		RoundTrip("ButtonRow06", "ButtonRow05", 700, 203, "IsDirty");
 	}
 
+	[Fact]
+	public void SaveSetupWritesTheSetupBytesThatSaveAllHoldsFromOffset444()
+	{
+		string setup = Path.Combine(folder, "setup.dat"), all = Path.Combine(folder, "all.dat");
+		using (SettingsForm form = new SettingsForm())
+		{
+			Fill(form);
+			Click(form, "ButtonRow02", setup);
+			Click(form, "ButtonRow06", all);
+			Assert.Equal(File.ReadAllBytes(all).Skip(444).Take(228), File.ReadAllBytes(setup));
+		}
+	}
+
 	[Theory]
 	[InlineData("ButtonRow16", new[] { "TextBoxRow147", "TextBoxRow148", "TextBoxRow149", "TextBoxRow150", "TextBoxRow141" })]
 	[InlineData("ButtonRow17", new[] { "TextBoxRow143", "TextBoxRow144", "TextBoxRow145", "TextBoxRow146", "TextBoxRow140" })]

@@ -137,6 +137,29 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
+	public void SetupWithFractionsOpenedLandsByteForByteAsTheChannelsOfEachCar()
+	{
+		string file = Path.GetTempFileName();
+		using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
+			for (int group = 0; group < 6; group++)
+			{
+				writer.Write(group + 0.25f);
+				for (int i = 0; i < 5; i++)
+					writer.Write((short)(group + i));
+				for (int i = 0; i < 6; i++)
+					writer.Write(group * 10 + i + 0.5f);
+			}
+		byte[] setup = File.ReadAllBytes(file);
+		Attach();
+		Click(form, "ButtonRow01", file);
+		File.Delete(file);
+		Pump(() => !Get<bool>(form, "IsDirty"));
+		byte[][] cars = StopGame();
+		for (int slot = 1; slot <= 3; slot++)
+			Assert.Equal(setup, cars[slot - 1].Skip(Offset("ChannelSettings", slot)).Take(setup.Length));
+	}
+
+	[Fact]
 	public void BadNumberThrowsOnceAndTheNextTickGoesOn()
 	{
 		Get<TextBox>(form, "TextBoxRow06").Text = "x";
