@@ -152,8 +152,13 @@ public class GameTests : IDisposable
 		byte[] setup = File.ReadAllBytes(file);
 		Attach();
 		Click(form, "ButtonRow01", file);
-		File.Delete(file);
 		Pump(() => !Get<bool>(form, "IsDirty"));
+		Click(form, "ApplyButton");
+		Pump(() => !Get<bool>(form, "IsDirty"));
+		File.Delete(file);
+		Click(form, "ButtonRow02", file);
+		Assert.Equal(setup, File.ReadAllBytes(file));
+		File.Delete(file);
 		byte[][] cars = StopGame();
 		for (int slot = 1; slot <= 3; slot++)
 			Assert.Equal(setup, cars[slot - 1].Skip(Offset("ChannelSettings", slot)).Take(setup.Length));
