@@ -194,6 +194,7 @@ public partial class SettingsForm : Form
     private void OpenSettingsFile (object sender, EventArgs e)
     {
         OpenProjectDialog.InitialDirectory = Title + "\\settings";
+        statusLabel.Visible = false;
         if (OpenProjectDialog.ShowDialog () == DialogResult.OK)
         {
             string filename = OpenProjectDialog.FileName;
@@ -201,12 +202,14 @@ public partial class SettingsForm : Form
             {
                 // If the file is shorter than the layout, `ReadSingle` or `ReadInt16` throws
                 // `EndOfStreamException`. That is an `IOException`, so it reaches the catch below,
-                // but fields already filled keep their new values.
-                FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+                // but fields already filled keep their new values. `using` closes the file on
+                // that path too.
+                using FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 BinaryReader br = new BinaryReader(fileStream);
                 TextBoxRow06.Text = br.ReadSingle().ToString();
                 // The stored Int16 becomes the list index directly. It must fall within the list's
-                // item count, or be -1 to clear the selection.
+                // item count, or be -1 to clear the selection; any other value throws
+                // `ArgumentOutOfRangeException`, which the catch below reports as a failed load.
                 ComboRow01.SelectedIndex = br.ReadInt16();
                 TextBoxRow08.Text = br.ReadInt16().ToString();
                 TextBoxRow07.Text = br.ReadInt16().ToString();
@@ -287,12 +290,11 @@ public partial class SettingsForm : Form
                 // Marks the form as changed once every field has been read.
                 IsDirty = true;
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is ArgumentOutOfRangeException)
             {
                 statusLabel.Visible = true;
                 statusLabel.Text = "| Unable to load file";
             }
         }
-        statusLabel.Visible = false;
     }
 }

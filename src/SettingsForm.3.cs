@@ -20,16 +20,16 @@ public partial class SettingsForm : Form
         // The dialog starts in the form's Title followed by "\settings", so Title is treated here
         // as a folder path.
         SetDialogInitialDirectory(SaveDialogRow01b, ConcatStrings(Title, "\\settings"));
-        // Any result other than OK skips the write entirely and falls through to the final status
-        // line.
+        // The last result is hidden first. Any result other than OK then skips the write entirely.
+        SetToolStripItemVisible(statusLabel, false);
         if (ShowDialogBox(SaveDialogRow01b) == DialogResult.OK)
         {
             string fileName = GetDialogFileName(SaveDialogRow01b);
             try
             {
-                // FileMode.Create makes a new file or truncates an existing one, so an old setup
-                // at the same path is replaced rather than appended to.
-                FileStream stream = OpenFileStream(fileName, FileMode.Create, FileAccess.Write);
+                // The values are collected in memory and the file is written only once every one
+                // has been parsed, so a bad value leaves an old setup at the same path as it was.
+                MemoryStream stream = new MemoryStream();
                 BinaryWriter writer = CreateBinaryWriter(stream);
                 // The write order sets the file layout. One leading Single is followed by six
                 // groups. Each group holds a combo index as Int16, then four Int16 text fields,
@@ -119,20 +119,18 @@ public partial class SettingsForm : Form
                 // stream first.
                 CloseWriter(writer);
                 CloseStream(stream);
+                File.WriteAllBytes(fileName, stream.ToArray());
                 // The success message is set only after every value has been written and both
                 // objects are closed.
                 SetToolStripItemVisible(statusLabel, true);
                 SetToolStripItemText(statusLabel, "| File is saved");
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is FormatException || ex is OverflowException)
             {
                 SetToolStripItemVisible(statusLabel, true);
                 SetToolStripItemText(statusLabel, "| Unable to save file");
             }
         }
-        // This runs on every path, including cancel, success and the IOException case, so the
-        // label is hidden when the handler returns.
-        SetToolStripItemVisible(statusLabel, false);
     }
 
     /// <summary>

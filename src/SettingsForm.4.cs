@@ -4,21 +4,23 @@
  * order, and each value goes into a combo box index, text box, trackbar, radio button or check
  * box. The file has no field names or length prefix, so the read order and each value's type are
  * the only layout. The 133 reads take 472 bytes in total: 24 Int16, 99 Single, 6 Int32 and 4
- * Boolean values. Any IOException during the load sets a failure message on the status label.
+ * Boolean values. Any IOException during the load, or a stored list index or trackbar value out
+ * of its control's range, sets a failure message on the status label.
  */
 using System; using System.Drawing; using System.Windows.Forms; using System.Diagnostics; using System.IO; using System.Threading;
 public partial class SettingsForm : Form {
 private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
     // The dialog opens in the settings subfolder under Title.
     OpenDialogRow04 . InitialDirectory = Title + "\\settings" ;
-    // Only an OK result loads anything. On cancel, control goes straight to the last line of the
-    // method.
+    // The last result is hidden first. Only an OK result loads anything.
+    statusLabel . Visible = false ;
     if ( OpenDialogRow04 . ShowDialog () == DialogResult . OK ) {
         var Path = OpenDialogRow04 . FileName;
         try {
             // FileMode.Open requires the file to exist. A missing file throws
-            // FileNotFoundException, which is an IOException, so the catch below handles it.
-            var F = File . Open ( Path , FileMode . Open , FileAccess . Read );
+            // FileNotFoundException, which is an IOException, so the catch below handles it. `using`
+            // closes the file on every path out of the try.
+            using var F = File . Open ( Path , FileMode . Open , FileAccess . Read );
             // Each read advances the stream by a fixed width: Int16 reads 2 bytes, Single 4, Int32
             // 4 and Boolean 1. For example, the first three combo indexes use offsets 0, 2 and 4.
             // The Single for TextBoxRow108 is at offset 6, and the Int16 for TextBoxRow111 is at
@@ -181,8 +183,5 @@ private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
             F . Close ();
         // Reached only when every read succeeds. IsMuted is set to true only on this path.
         statusLabel . Visible = true; statusLabel . Text = "| File is loaded"; IsMuted = true;
-        } catch ( IOException ) { statusLabel . Visible = true; statusLabel . Text = "| Unable to load file"; }
-    }
-    // Runs on every path out of the handler: dialog cancelled, load succeeded, or IOException
-    // caught. The status label is therefore hidden when the method returns.
-    statusLabel . Visible = false ; }}
+        } catch ( Exception ex ) when ( ex is IOException || ex is ArgumentOutOfRangeException ) { statusLabel . Visible = true; statusLabel . Text = "| Unable to load file"; }
+    } }}

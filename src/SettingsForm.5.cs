@@ -24,9 +24,10 @@ public partial class SettingsForm : System.Windows.Forms.Form
         // user can still browse elsewhere.
         SaveDialogRow01.InitialDirectory = Title + "\\settings";
 
-        // Both the success path and the IOException path end with break, so one confirmed dialog
-        // gives exactly one save attempt. Pressing Cancel ends the loop before anything is opened
-        // or written.
+        // The last result is hidden first. Both the success path and the failure path end with
+        // break, so one confirmed dialog gives exactly one save attempt. Pressing Cancel ends the
+        // loop before anything is opened or written.
+        statusLabel.Visible = false;
         while(SaveDialogRow01.ShowDialog() == DialogResult.OK)
         {
 
@@ -34,9 +35,9 @@ public partial class SettingsForm : System.Windows.Forms.Form
 
             try
             {
-                // FileMode.Create replaces an existing file of that name and truncates it to zero
-                // length before writing.
-                FileStream a = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+                // The values are collected in memory; the file of that name is replaced only after
+                // every value has converted, so a bad value leaves an existing file as it was.
+                MemoryStream a = new MemoryStream();
                 // BinaryWriter writes little-endian values with no separators: 2 bytes per Int16,
                 // 4 per Single or Int32, and 1 per Boolean. For example, the first three combo
                 // indexes take bytes 0 to 5 and TextBoxRow108 takes bytes 6 to 9.
@@ -52,7 +53,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToInt16(ComboRow18.SelectedIndex));
                 // Convert.ToSingle parses with the current culture, so the expected decimal
                 // separator depends on the user's regional settings. Empty or non-numeric text
-                // throws FormatException, which is not an IOException and so leaves this method.
+                // throws FormatException, which the catch below reports as a failed save.
                 writeBinary.Write(Convert.ToSingle(TextBoxRow108.Text));
                 // Text converted to Int16 must be a whole number from -32768 to 32767; outside
                 // that range Convert.ToInt16 throws OverflowException.
@@ -192,10 +193,11 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 // CheckState is boxed and converted through its underlying value. Unchecked (0)
                 // gives false, while Checked (1) and Indeterminate (2) both give true.
                 writeBinary.Write(Convert.ToBoolean((object)CheckRow01.CheckState));
-                // Closing the writer flushes its buffer to the stream; the data is only on disk
-                // after this call.
+                // Closing the writer flushes its buffer to the stream; the data reaches the disk
+                // in one write after it.
                 writeBinary.Close();
                 a.Close();
+                File.WriteAllBytes(fileName, a.ToArray());
                 #endregion  
 
                 // This status is reached only after every value converted and was written.
@@ -204,17 +206,17 @@ public partial class SettingsForm : System.Windows.Forms.Form
 
                 break;
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is FormatException || ex is OverflowException)
             {
                 // IOException covers failures to create or write the file, such as a missing
-                // folder or a file held open by another program.
+                // folder or a file held open by another program; the other two, a value that
+                // does not convert.
                 statusLabel.Visible = true;
                 statusLabel.Text = "| Unable to save file";
 
                 break;
             }
         }
-        statusLabel.Visible = false;
     }
 
 
@@ -270,8 +272,8 @@ public partial class SettingsForm : System.Windows.Forms.Form
 
                     // FileMode.Open requires the file to exist. If it was removed after the dialog
                     // closed, the resulting FileNotFoundException is an IOException and is
-                    // swallowed by the empty handler below.
-                    BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open));
+                    // reported by the handler below.
+                    using BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read));
 
                     // The whole file is read into one array and written as a single block, so the
                     // number of bytes written equals the file length. The Int32 cast limits the
@@ -283,6 +285,8 @@ public partial class SettingsForm : System.Windows.Forms.Form
             }
             catch (IOException)
             {
+                statusLabel.Visible = true;
+                statusLabel.Text = "| Unable to load file";
             }
         }
     }
@@ -313,7 +317,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                     int address = BitConverter.ToInt32(pointer, 0);
                     address += ConfigHost.ThemeSettings.Slot02;
 
-                    BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open));
+                    using BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read));
 
                     ProcessMemory.WriteProcessMemory((IntPtr)address, (UInt32)reader.BaseStream.Length, reader.ReadBytes((Int32)reader.BaseStream.Length));
 
@@ -322,10 +326,12 @@ public partial class SettingsForm : System.Windows.Forms.Form
             }
             catch (IOException)
             {
+                statusLabel.Visible = true;
+                statusLabel.Text = "| Unable to load file";
             }
 
             // Reached whether the write succeeded, the process was absent or an IOException was
-            // caught, so the loop never shows a second dialog.
+            // reported, so the loop never shows a second dialog.
             break;
         }
     }
@@ -350,7 +356,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                     int address = BitConverter.ToInt32(pointer, 0);
                     address += ConfigHost.ThemeSettings.Slot03;
 
-                    BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open));
+                    using BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read));
 
                     // For an empty file, a length of zero and an empty array are passed to the
                     // write.
@@ -360,6 +366,8 @@ public partial class SettingsForm : System.Windows.Forms.Form
             }
             catch (IOException)
             {
+                statusLabel.Visible = true;
+                statusLabel.Text = "| Unable to load file";
             }
         }
     }

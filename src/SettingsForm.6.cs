@@ -10,14 +10,14 @@ public partial class SettingsForm : System.Windows.Forms.Form {
         // The starting folder is Title followed by a backslash and "settings", joined as plain
         // strings; for example a Title of "Setups" gives "Setups\settings".
         SetDialogInitialDirectory(OpenDialogRow05, ConcatStrings(Title, "\\settings"));
-        // Only an OK result loads anything; a cancelled dialog skips straight to the final status
-        // line.
+        // The last result is hidden first. Only an OK result loads anything.
+        statusLabel.Visible = false;
         if (ShowDialogBox(OpenDialogRow05) == System.Windows.Forms.DialogResult.OK) {
             string fileName = GetDialogFileName(OpenDialogRow05);
             try {
                 // FileMode.Open requires the file to already exist, and FileAccess.Read opens it
-                // only for reading.
-                System.IO.FileStream stream = OpenFileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                // only for reading. `using` closes it on every path out of the try.
+                using System.IO.FileStream stream = OpenFileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 // BinaryReader reads little-endian values of fixed width: ReadInt16 takes 2 bytes,
                 // ReadSingle and ReadInt32 take 4, and ReadBoolean takes 1. Each value's byte
                 // offset is the sum of the widths read before it.
@@ -269,16 +269,13 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 // them as they were.
                 IsMuted = true;
                 IsDirty = true;
-            } catch (System.IO.IOException) {
+            } catch (System.Exception ex) when (ex is System.IO.IOException || ex is System.ArgumentOutOfRangeException) {
                 // This catch handles IOException and its subclasses, such as a missing file, a
-                // locked file or a file that ends too soon. An ArgumentOutOfRangeException from a
-                // list index or slider value is not caught here.
+                // locked file or a file that ends too soon, and an ArgumentOutOfRangeException
+                // from a list index or slider value.
                 statusLabel.Visible = true;
                 statusLabel.Text = "| Unable to load file";
             }
         }
-        // This line runs on every path through the method: after a load, after a failure, and
-        // after a cancelled dialog.
-        statusLabel.Visible = false;
     }
 }

@@ -21,16 +21,16 @@ public partial class SettingsForm : Form
         // Every time the handler runs, the dialog is pointed at a "settings" folder beneath the
         // path held in Title.
         SaveDialogRow02.InitialDirectory = Title + "\\settings"; //Location to save the files
-        // Cancelling skips the write and the status text, and control falls through to the final
-        // line that hides the label.
+        // The last result is hidden first. Cancelling skips the write and the status text.
+        statusLabel.Visible = false;
         if(SaveDialogRow02.ShowDialog() == DialogResult.OK) //If the dialog went through Okay
         {
             string savePath = SaveDialogRow02.FileName; //Grab file path from the dialog result
             try
             {
-                // FileMode.Create truncates an existing file of the same name, so a save always
-                // replaces the whole file rather than patching it.
-                FileStream stream = new FileStream(savePath, FileMode.Create, FileAccess.Write); //Create a new file
+                // The values are collected in memory, and the whole file is replaced only once
+                // every value has converted, so a bad value leaves an existing file as it was.
+                MemoryStream stream = new MemoryStream();
                 BinaryWriter writer = new BinaryWriter(stream); //Create a binary writer from the file stream
                 // BinaryWriter writes little-endian values: Int16 is 2 bytes, Single and Int32 are
                 // 4 bytes, and Boolean is 1 byte. A combo box with nothing selected has
@@ -42,8 +42,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToInt16(ComboRow18.SelectedIndex));
                 // Text is parsed with the current culture, so the decimal separator follows the
                 // user's regional settings. Empty or non-numeric text makes Convert throw
-                // FormatException, which the IOException catch below does not handle, and the
-                // exception leaves the handler after the file has been created.
+                // FormatException, which the catch below reports as a failed save.
                 writer.Write(System.Convert.ToSingle(TextBoxRow108.Text));
                 // Text boxes converted with ToInt16 must hold whole numbers from -32768 to 32767.
                 // A value such as 40000 throws OverflowException, and a value such as 1.5 throws
@@ -266,25 +265,23 @@ public partial class SettingsForm : Form
                 // third state cannot be recovered from the file.
                 writer.Write(System.Convert.ToBoolean((object)CheckRow01.CheckState));
 
-                // Closing the writer flushes it and also closes the FileStream under it; the
+                // Closing the writer flushes it and also closes the stream under it; the
                 // following stream.Close has no further effect.
                 writer.Close();
                 stream.Close();
+                File.WriteAllBytes(savePath, stream.ToArray()); //Create the file
                 // This line is reached only when every conversion and write has succeeded.
                 statusLabel.Visible = true;
                 statusLabel.Text = "| File is saved";
             }
-            catch(IOException)
+            catch(System.Exception ex) when (ex is IOException || ex is System.FormatException || ex is System.OverflowException)
             {
                 // This catch covers IOException and its subclasses, such as a missing directory or
-                // a locked file. Conversion errors from the field values are not caught here.
+                // a locked file, and conversion errors from the field values.
                 statusLabel.Visible = true;
                 statusLabel.Text = "| Unable to save file";
             }
         }
-        // This line runs on every path, including a cancelled dialog, so statusLabel is always
-        // hidden again by the time the handler returns.
-        statusLabel.Visible = false;
     }
     /// <summary>
     /// Sets both flags together; none of the handlers shown here ever clears them.
@@ -310,6 +307,7 @@ public partial class SettingsForm : Form
     void LoadSettings(object sender, System.EventArgs e)
     {
         OpenDialogRow06.InitialDirectory = Title + "\\settings";
+        statusLabel.Visible = false;
         if(OpenDialogRow06.ShowDialog() == DialogResult.OK)
         {
             string loadPath = OpenDialogRow06.FileName;
@@ -317,8 +315,8 @@ public partial class SettingsForm : Form
             {
                 // FileMode.Open requires the file to exist; a missing file throws
                 // FileNotFoundException, which is an IOException and so is reported by the catch
-                // below.
-                FileStream stream = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
+                // below. `using` closes the file on that path too.
+                using FileStream stream = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
                 BinaryReader reader = new BinaryReader(stream);
                 // Each ReadSingle consumes the next 4 bytes, so these five calls read bytes 0-3,
                 // 4-7, 8-11, 12-15 and 16-19 of the file. The number is shown using the current
@@ -347,7 +345,6 @@ public partial class SettingsForm : Form
                 statusLabel.Text = "| Unable to load file";
             }
         }
-        statusLabel.Visible = false;
     }
     /// <summary>
     /// Follows the same steps as LoadSettings, but uses its own dialog, OpenDialogRow07, and fills
@@ -356,12 +353,13 @@ public partial class SettingsForm : Form
     void ReloadSettings(object sender, System.EventArgs e)
     {
         OpenDialogRow07.InitialDirectory = Title + "\\settings";
+        statusLabel.Visible = false;
         if(OpenDialogRow07.ShowDialog() == DialogResult.OK)
         {
             string loadPath = OpenDialogRow07.FileName;
             try
             {
-                FileStream stream = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
+                using FileStream stream = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
                 BinaryReader reader = new BinaryReader(stream);
                 // These reads also start at byte 0 of the chosen file and move forward 4 bytes per
                 // field, with the same end-of-file and culture behaviour as in LoadSettings.
@@ -384,8 +382,5 @@ public partial class SettingsForm : Form
                 statusLabel.Text = "| Unable to load file";
             }
         }
-        // Just as in the other handlers, the label ends up hidden on every path, including a
-        // cancelled dialog.
-        statusLabel.Visible = false;
     }
 }

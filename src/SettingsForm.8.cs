@@ -14,6 +14,7 @@ public partial class SettingsForm : Form
 
 		// The dialog opens in the settings subfolder of the path held in Title.
 		OpenDialogRow08.InitialDirectory = Title + @"\settings";
+		statusLabel.Visible = false;
 
 		if (OpenDialogRow08.ShowDialog() == DialogResult.OK)
 		{
@@ -21,7 +22,7 @@ public partial class SettingsForm : Form
 			var fileName = OpenDialogRow08.FileName;
 			try
 			{
-				var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+				using var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 				var reader = new BinaryReader(stream);
 				TextBoxRow152.Text = ReadSingleValue(reader).ToString();
 				// Values are read back to back, so this order must match the file's layout; a
@@ -43,8 +44,6 @@ public partial class SettingsForm : Form
 			}
 
 		}
-
-		statusLabel.Visible = false;
 
 	}
 

@@ -61,8 +61,18 @@ public class FileJobTests : IDisposable
 			Assert.All(changed, value => Assert.Equal(value.Key + "=" + saved[value.Key], value.Key + "=" + value.Value));
 			Assert.Equal(count, changed.Count);
 			Assert.True(Get<bool>(loaded, flag));
-			Assert.False(Get<ToolStripStatusLabel>(loaded, "statusLabel").Visible);
+			Assert.Equal("| File is saved", Status(source));
+			Assert.Equal("| File is loaded", Status(loaded));
 		}
+	}
+
+	/// <summary>
+	/// The status text that the window shows, or null while the label is hidden.
+	/// </summary>
+	private static string Status(SettingsForm form)
+	{
+		ToolStripStatusLabel label = Get<ToolStripStatusLabel>(form, "statusLabel");
+		return label.Available ? label.Text : null;
 	}
 
 	[Fact]
@@ -111,6 +121,7 @@ public class FileJobTests : IDisposable
 			Assert.EndsWith("\\settings", Click(form, button, file).InitialDirectory);
 			Assert.Equal(new[] { "11", "22", "33", "44", "55" }, boxes.Select(name => Get<TextBox>(form, name).Text));
 			Assert.True(Get<bool>(form, "IsMuted"));
+			Assert.Equal("| File is loaded", Status(form));
 		}
 	}
 
@@ -132,7 +143,45 @@ public class FileJobTests : IDisposable
 			Assert.Equal("7", Get<TextBox>(form, "TextBoxRow08").Text);
 			Assert.Equal("0", Get<TextBox>(form, "TextBoxRow07").Text);
 			Assert.False(Get<bool>(form, "IsDirty"));
-			Assert.False(Get<ToolStripStatusLabel>(form, "statusLabel").Visible);
+			Assert.Equal("| Unable to load file", Status(form));
+		}
+	}
+
+	[Theory]
+	[InlineData("ButtonRow01", 4)]
+	[InlineData("ButtonRow03", 0)]
+	[InlineData("ButtonRow05", 0)]
+	public void ListIndexOutOfRangeEndsAsAFailedLoad(string button, int offset)
+	{
+		string file = Path.Combine(folder, "index.dat");
+		byte[] bytes = new byte[700];
+		bytes[offset] = 20;
+		File.WriteAllBytes(file, bytes);
+		using (SettingsForm form = new SettingsForm())
+		{
+			Click(form, button, file);
+			Assert.Equal("| Unable to load file", Status(form));
+			Assert.False(Get<bool>(form, "IsDirty") || Get<bool>(form, "IsMuted"));
+		}
+	}
+
+	[Theory]
+	[InlineData("ButtonRow02", "TextBoxRow62")]
+	[InlineData("ButtonRow04", "TextBoxRow155")]
+	[InlineData("ButtonRow06", "TextBoxRow155")]
+	public void SaveWithAnEmptyBoxKeepsTheOldFileAndSaysItFailed(string button, string box)
+	{
+		string file = Path.Combine(folder, "old.dat");
+		File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+		using (SettingsForm form = new SettingsForm())
+		{
+			foreach (var field in typeof(SettingsForm).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+				if (field.GetValue(form) is SaveFileDialog dialog)
+					dialog.OverwritePrompt = false;
+			Get<TextBox>(form, box).Text = "";
+			Click(form, button, file);
+			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(file));
+			Assert.Equal("| Unable to save file", Status(form));
 		}
 	}
 
