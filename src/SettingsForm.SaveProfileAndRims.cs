@@ -18,7 +18,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// Runs when the save button is clicked. It shows the save dialog in the settings folder and,
     /// if a name is chosen, writes all values and reports the result in statusLabel.
     /// </summary>
-    private void SaveSettings_Click(object @as, System.EventArgs by)
+    private void SaveSettings_Click(object sender, System.EventArgs e)
     {
         // Title is used as the base folder, so the dialog opens in its settings subfolder; the
         // user can still browse elsewhere.
@@ -37,11 +37,11 @@ public partial class SettingsForm : System.Windows.Forms.Form
             {
                 // The values are collected in memory; the file of that name is replaced only after
                 // every value has converted, so a bad value leaves an existing file as it was.
-                MemoryStream a = new MemoryStream();
+                MemoryStream stream = new MemoryStream();
                 // BinaryWriter writes little-endian values with no separators: 2 bytes per Int16,
                 // 4 per Single or Int32, and 1 per Boolean. For example, the first three combo
                 // indexes take bytes 0 to 5 and TextBoxRow108 takes bytes 6 to 9.
-                BinaryWriter writeBinary = new BinaryWriter(a);
+                BinaryWriter writeBinary = new BinaryWriter(stream);
 
                 #region Write settings
                 // The write order below is the file format. Any code that reads these files must
@@ -196,8 +196,8 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 // Closing the writer flushes its buffer to the stream; the data reaches the disk
                 // in one write after it.
                 writeBinary.Close();
-                a.Close();
-                File.WriteAllBytes(fileName, a.ToArray());
+                stream.Close();
+                File.WriteAllBytes(fileName, stream.ToArray());
                 #endregion  
 
                 // This status is reached only after every value converted and was written.
@@ -221,23 +221,23 @@ public partial class SettingsForm : System.Windows.Forms.Form
 
 
 
-    private void Option1_Changed(object @as, System.EventArgs by)
+    private void Option1_Changed(object sender, System.EventArgs e)
     {
     }
 
-    private void Option2_Changed(object @as, System.EventArgs by)
+    private void Option2_Changed(object sender, System.EventArgs e)
     {
     }
 
-    private void Option3_Changed(object @as, System.EventArgs by)
+    private void Option3_Changed(object sender, System.EventArgs e)
     {
     }
 
-    private void Option4_Changed(object @as, System.EventArgs by)
+    private void Option4_Changed(object sender, System.EventArgs e)
     {
     }
 
-    private void Option5_Changed(object @as, System.EventArgs by)
+    private void Option5_Changed(object sender, System.EventArgs e)
     {
     }
 
@@ -245,7 +245,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// Lets the user pick a rim file and, when a matching process is running, writes the file's
     /// entire contents into that process at the first rim slot's address.
     /// </summary>
-    private void LoadRim1_Click(object @as, System.EventArgs by)
+    private void LoadRim1_Click(object sender, System.EventArgs e)
     {
         // Opens in the Rims subfolder under the settings folder of Title.
         OpenDialogRow01.InitialDirectory = Title + "\\settings\\Rims";
@@ -295,7 +295,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// Same as the first rim loader but for the second slot, using OpenDialogRow02 and the Slot02
     /// offsets.
     /// </summary>
-    private void LoadRim2_Click(object @as, System.EventArgs by)
+    private void LoadRim2_Click(object sender, System.EventArgs e)
     {
         OpenDialogRow02.InitialDirectory = Title + "\\settings\\Rims";
 
@@ -340,7 +340,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// Third rim slot; identical steps with OpenDialogRow03 and the Slot03 offsets, shown once
     /// through an if rather than a loop.
     /// </summary>
-    private void LoadRim3_Click(object @as, System.EventArgs by)
+    private void LoadRim3_Click(object sender, System.EventArgs e)
     {
         OpenDialogRow03.InitialDirectory = Title + "\\settings\\Rims";
         if (OpenDialogRow03.ShowDialog() == DialogResult.OK)
@@ -372,11 +372,11 @@ public partial class SettingsForm : System.Windows.Forms.Form
         }
     }
 
-    private void Option6_Changed(object @as, System.EventArgs by)
+    private void Option6_Changed(object sender, System.EventArgs e)
     {
     }
 
-    private void Option7_Changed(object @as, System.EventArgs by)
+    private void Option7_Changed(object sender, System.EventArgs e)
     {
     }
 }
