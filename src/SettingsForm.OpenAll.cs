@@ -36,8 +36,8 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow111.Text = reader.ReadInt16().ToString();
                 // From this line on, the reader's methods are called directly instead of through
                 // the helpers used above. The bytes read are the same width for the same type.
-                ComboRow17.SelectedIndex = (int)reader.ReadInt16();
-                ComboRow14.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow17.SelectedIndex = reader.ReadInt16();
+                ComboRow14.SelectedIndex = reader.ReadInt16();
                 TextBoxRow110.Text = reader.ReadSingle().ToString();
                 TextBoxRow109.Text = reader.ReadSingle().ToString();
                 TextBoxRow107.Text = reader.ReadSingle().ToString();
@@ -57,7 +57,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow133.Text = reader.ReadSingle().ToString();
                 // In each block like this one, a single Int16 list index sits between two runs of
                 // Singles, so it is 2 bytes wide, not 4.
-                ComboRow22.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow22.SelectedIndex = reader.ReadInt16();
                 TextBoxRow139.Text = reader.ReadSingle().ToString();
                 TextBoxRow138.Text = reader.ReadSingle().ToString();
                 TextBoxRow137.Text = reader.ReadSingle().ToString();
@@ -66,21 +66,21 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow121.Text = reader.ReadSingle().ToString();
                 TextBoxRow122.Text = reader.ReadSingle().ToString();
                 TextBoxRow125.Text = reader.ReadSingle().ToString();
-                ComboRow20.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow20.SelectedIndex = reader.ReadInt16();
                 TextBoxRow124.Text = reader.ReadSingle().ToString();
                 TextBoxRow123.Text = reader.ReadSingle().ToString();
                 TextBoxRow120.Text = reader.ReadSingle().ToString();
                 TextBoxRow119.Text = reader.ReadSingle().ToString();
                 // Three consecutive Int16 values set three list selections here, 6 bytes in total.
-                ComboSource.SelectedIndex = (int)reader.ReadInt16();
-                ComboTarget.SelectedIndex = (int)reader.ReadInt16();
-                ComboMapping.SelectedIndex = (int)reader.ReadInt16();
+                ComboSource.SelectedIndex = reader.ReadInt16();
+                ComboTarget.SelectedIndex = reader.ReadInt16();
+                ComboMapping.SelectedIndex = reader.ReadInt16();
                 TextBoxHost.Text = reader.ReadSingle().ToString();
                 // This value is an Int16 written out as text. It is not a Single, so it takes only
                 // 2 bytes.
                 TextBoxAlias.Text = reader.ReadInt16().ToString();
-                ComboScale.SelectedIndex = (int)reader.ReadInt16();
-                ComboTheme.SelectedIndex = (int)reader.ReadInt16();
+                ComboScale.SelectedIndex = reader.ReadInt16();
+                ComboTheme.SelectedIndex = reader.ReadInt16();
                 TextBoxPort.Text = reader.ReadSingle().ToString();
                 TextBoxUser.Text = reader.ReadSingle().ToString();
                 TextBoxToken.Text = reader.ReadSingle().ToString();
@@ -97,7 +97,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow82.Text = reader.ReadSingle().ToString();
                 TextBoxRow80.Text = reader.ReadSingle().ToString();
                 TextBoxRow79.Text = reader.ReadSingle().ToString();
-                ComboRow08.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow08.SelectedIndex = reader.ReadInt16();
                 TextBoxRow85.Text = reader.ReadSingle().ToString();
                 TextBoxRow84.Text = reader.ReadSingle().ToString();
                 TextBoxRow83.Text = reader.ReadSingle().ToString();
@@ -106,18 +106,18 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow74.Text = reader.ReadSingle().ToString();
                 TextBoxRow75.Text = reader.ReadSingle().ToString();
                 TextBoxRow78.Text = reader.ReadSingle().ToString();
-                ComboRow07.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow07.SelectedIndex = reader.ReadInt16();
                 TextBoxRow77.Text = reader.ReadSingle().ToString();
                 TextBoxRow76.Text = reader.ReadSingle().ToString();
                 TextBoxRow73.Text = reader.ReadSingle().ToString();
                 TextBoxRow72.Text = reader.ReadSingle().ToString();
-                ComboRow10.SelectedIndex = (int)reader.ReadInt16();
-                ComboRow11.SelectedIndex = (int)reader.ReadInt16();
-                ComboRow13.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow10.SelectedIndex = reader.ReadInt16();
+                ComboRow11.SelectedIndex = reader.ReadInt16();
+                ComboRow13.SelectedIndex = reader.ReadInt16();
                 TextBoxRow95.Text = reader.ReadSingle().ToString();
                 TextBoxRow98.Text = reader.ReadInt16().ToString();
-                ComboRow12.SelectedIndex = (int)reader.ReadInt16();
-                ComboRow09.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow12.SelectedIndex = reader.ReadInt16();
+                ComboRow09.SelectedIndex = reader.ReadInt16();
                 TextBoxRow97.Text = reader.ReadSingle().ToString();
                 TextBoxRow96.Text = reader.ReadSingle().ToString();
                 TextBoxRow94.Text = reader.ReadSingle().ToString();
@@ -133,7 +133,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow129.Text = reader.ReadSingle().ToString();
                 TextBoxRow127.Text = reader.ReadSingle().ToString();
                 TextBoxRow126.Text = reader.ReadSingle().ToString();
-                ComboRow21.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow21.SelectedIndex = reader.ReadInt16();
                 TextBoxRow132.Text = reader.ReadSingle().ToString();
                 TextBoxRow131.Text = reader.ReadSingle().ToString();
                 TextBoxRow130.Text = reader.ReadSingle().ToString();
@@ -142,7 +142,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow114.Text = reader.ReadSingle().ToString();
                 TextBoxRow115.Text = reader.ReadSingle().ToString();
                 TextBoxRow118.Text = reader.ReadSingle().ToString();
-                ComboRow19.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow19.SelectedIndex = reader.ReadInt16();
                 TextBoxRow117.Text = reader.ReadSingle().ToString();
                 TextBoxRow116.Text = reader.ReadSingle().ToString();
                 TextBoxRow113.Text = reader.ReadSingle().ToString();
@@ -166,7 +166,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow151.Text = reader.ReadSingle().ToString();
                 TextBoxRow142.Text = reader.ReadSingle().ToString();
                 TextBoxRow06.Text = reader.ReadSingle().ToString();
-                ComboRow01.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow01.SelectedIndex = reader.ReadInt16();
                 // Inside each block the four Int16 text values, like the five Singles after them,
                 // go to controls in a mixed order (08, 07, 09, 10). Keep this order if the block
                 // is edited.
@@ -182,7 +182,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow61.Text = reader.ReadSingle().ToString();
                 // This is the second block; its leading Single is read here.
                 TextBoxRow20.Text = reader.ReadSingle().ToString();
-                ComboRow02.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow02.SelectedIndex = reader.ReadInt16();
                 TextBoxRow12.Text = reader.ReadInt16().ToString();
                 TextBoxRow11.Text = reader.ReadInt16().ToString();
                 TextBoxRow13.Text = reader.ReadInt16().ToString();
@@ -194,7 +194,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow18.Text = reader.ReadSingle().ToString();
                 TextBoxRow66.Text = reader.ReadSingle().ToString();
                 TextBoxRow30.Text = reader.ReadSingle().ToString();
-                ComboRow03.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow03.SelectedIndex = reader.ReadInt16();
                 TextBoxRow22.Text = reader.ReadInt16().ToString();
                 TextBoxRow21.Text = reader.ReadInt16().ToString();
                 TextBoxRow23.Text = reader.ReadInt16().ToString();
@@ -206,7 +206,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow28.Text = reader.ReadSingle().ToString();
                 TextBoxRow65.Text = reader.ReadSingle().ToString();
                 TextBoxRow60.Text = reader.ReadSingle().ToString();
-                ComboRow06.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow06.SelectedIndex = reader.ReadInt16();
                 TextBoxRow52.Text = reader.ReadInt16().ToString();
                 TextBoxRow51.Text = reader.ReadInt16().ToString();
                 TextBoxRow53.Text = reader.ReadInt16().ToString();
@@ -218,7 +218,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow58.Text = reader.ReadSingle().ToString();
                 TextBoxRow64.Text = reader.ReadSingle().ToString();
                 TextBoxRow50.Text = reader.ReadSingle().ToString();
-                ComboRow05.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow05.SelectedIndex = reader.ReadInt16();
                 TextBoxRow42.Text = reader.ReadInt16().ToString();
                 TextBoxRow41.Text = reader.ReadInt16().ToString();
                 TextBoxRow43.Text = reader.ReadInt16().ToString();
@@ -230,7 +230,7 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 TextBoxRow48.Text = reader.ReadSingle().ToString();
                 TextBoxRow63.Text = reader.ReadSingle().ToString();
                 TextBoxRow40.Text = reader.ReadSingle().ToString();
-                ComboRow04.SelectedIndex = (int)reader.ReadInt16();
+                ComboRow04.SelectedIndex = reader.ReadInt16();
                 TextBoxRow32.Text = reader.ReadInt16().ToString();
                 TextBoxRow31.Text = reader.ReadInt16().ToString();
                 TextBoxRow33.Text = reader.ReadInt16().ToString();

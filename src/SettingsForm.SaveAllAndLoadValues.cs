@@ -62,7 +62,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow101.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow100.Text));
                 // A TrackBar value is already an int and is stored as a 4-byte Int32.
-                writer.Write(System.Convert.ToInt32(TrackBarRow06.Value));
+                writer.Write(TrackBarRow06.Value);
                 writer.Write(System.Convert.ToSingle(TextBoxRow136.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow134.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow133.Text));
@@ -71,7 +71,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow138.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow137.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow135.Text));
-                writer.Write(System.Convert.ToInt32(TrackBarRow04.Value));
+                writer.Write(TrackBarRow04.Value);
                 writer.Write(System.Convert.ToSingle(TextBoxRow121.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow122.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow125.Text));
@@ -101,7 +101,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow70.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow69.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow68.Text));
-                writer.Write(System.Convert.ToInt32(TrackBarRow02.Value));
+                writer.Write(TrackBarRow02.Value);
                 writer.Write(System.Convert.ToSingle(TextBoxRow82.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow80.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow79.Text));
@@ -110,7 +110,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow84.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow83.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow81.Text));
-                writer.Write(System.Convert.ToInt32(TrackBarRow01.Value));
+                writer.Write(TrackBarRow01.Value);
                 writer.Write(System.Convert.ToSingle(TextBoxRow74.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow75.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow78.Text));
@@ -137,7 +137,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow89.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow88.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow87.Text));
-                writer.Write(System.Convert.ToInt32(TrackBarRow05.Value));
+                writer.Write(TrackBarRow05.Value);
                 writer.Write(System.Convert.ToSingle(TextBoxRow129.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow127.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow126.Text));
@@ -146,7 +146,7 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow131.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow130.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow128.Text));
-                writer.Write(System.Convert.ToInt32(TrackBarRow03.Value));
+                writer.Write(TrackBarRow03.Value);
                 writer.Write(System.Convert.ToSingle(TextBoxRow114.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow115.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow118.Text));
@@ -251,9 +251,9 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow62.Text));
                 // Each radio state is stored as a single byte (0 or 1), written in the order
                 // RadioRow03, RadioRow02, RadioRow01.
-                writer.Write(System.Convert.ToBoolean(RadioRow03.Checked));
-                writer.Write(System.Convert.ToBoolean(RadioRow02.Checked));
-                writer.Write(System.Convert.ToBoolean(RadioRow01.Checked));
+                writer.Write(RadioRow03.Checked);
+                writer.Write(RadioRow02.Checked);
+                writer.Write(RadioRow01.Checked);
                 writer.Write(System.Convert.ToSingle(TextBoxRow159.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow156.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow160.Text));
@@ -263,7 +263,7 @@ public partial class SettingsForm : Form
                 // The CheckState enum is converted through its underlying value. Unchecked (0) is
                 // stored as false, and both Checked and Indeterminate are stored as true, so the
                 // third state cannot be recovered from the file.
-                writer.Write(System.Convert.ToBoolean((object)CheckRow01.CheckState));
+                writer.Write(System.Convert.ToBoolean(CheckRow01.CheckState));
 
                 // Closing the writer flushes it and also closes the stream under it; the
                 // following stream.Close has no further effect.

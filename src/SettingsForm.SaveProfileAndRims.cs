@@ -73,7 +73,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow100.Text));
                 // The track bar position is stored as a 4-byte Int32, unlike the 2-byte combo
                 // indexes.
-                writeBinary.Write(Convert.ToInt32(TrackBarRow06.Value));
+                writeBinary.Write(TrackBarRow06.Value);
                 writeBinary.Write(Convert.ToSingle(TextBoxRow136.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow134.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow133.Text));
@@ -82,7 +82,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow138.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow137.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow135.Text));
-                writeBinary.Write(Convert.ToInt32(TrackBarRow04.Value));
+                writeBinary.Write(TrackBarRow04.Value);
                 writeBinary.Write(Convert.ToSingle(TextBoxRow121.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow122.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow125.Text));
@@ -109,7 +109,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow70.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow69.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow68.Text));
-                writeBinary.Write(Convert.ToInt32(TrackBarRow02.Value));
+                writeBinary.Write(TrackBarRow02.Value);
                 writeBinary.Write(Convert.ToSingle(TextBoxRow82.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow80.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow79.Text));
@@ -118,7 +118,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow84.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow83.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow81.Text));
-                writeBinary.Write(Convert.ToInt32(TrackBarRow01.Value));
+                writeBinary.Write(TrackBarRow01.Value);
                 writeBinary.Write(Convert.ToSingle(TextBoxRow74.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow75.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow78.Text));
@@ -145,7 +145,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow89.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow88.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow87.Text));
-                writeBinary.Write(Convert.ToInt32(TrackBarRow05.Value));
+                writeBinary.Write(TrackBarRow05.Value);
                 writeBinary.Write(Convert.ToSingle(TextBoxRow129.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow127.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow126.Text));
@@ -154,7 +154,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow131.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow130.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow128.Text));
-                writeBinary.Write(Convert.ToInt32(TrackBarRow03.Value));
+                writeBinary.Write(TrackBarRow03.Value);
                 writeBinary.Write(Convert.ToSingle(TextBoxRow114.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow115.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow118.Text));
@@ -180,9 +180,9 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow142.Text));
 
                 // Each radio button state is one byte: 1 when checked and 0 otherwise.
-                writeBinary.Write(Convert.ToBoolean(RadioRow03.Checked));
-                writeBinary.Write(Convert.ToBoolean(RadioRow02.Checked));
-                writeBinary.Write(Convert.ToBoolean(RadioRow01.Checked));
+                writeBinary.Write(RadioRow03.Checked);
+                writeBinary.Write(RadioRow02.Checked);
+                writeBinary.Write(RadioRow01.Checked);
 
                 writeBinary.Write(Convert.ToSingle(TextBoxRow159.Text));
                 writeBinary.Write(Convert.ToSingle(TextBoxRow156.Text));
@@ -192,7 +192,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 writeBinary.Write(Convert.ToSingle(TextBoxRow155.Text));
                 // CheckState is boxed and converted through its underlying value. Unchecked (0)
                 // gives false, while Checked (1) and Indeterminate (2) both give true.
-                writeBinary.Write(Convert.ToBoolean((object)CheckRow01.CheckState));
+                writeBinary.Write(Convert.ToBoolean(CheckRow01.CheckState));
                 // Closing the writer flushes its buffer to the stream; the data reaches the disk
                 // in one write after it.
                 writeBinary.Close();
