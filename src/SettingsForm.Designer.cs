@@ -12,7 +12,7 @@ public partial class SettingsForm : Form
     private void InitializeComponent()
     {
         components = CreateContainer();
-        PlaybackTimer = CreateTimer(components);
+        RefreshTimer = CreateTimer(components);
         OpenProjectDialog = CreateOpenFileDialog();
         OpenDialogRow01 = CreateOpenFileDialog();
         OpenDialogRow02 = CreateOpenFileDialog();
@@ -266,7 +266,7 @@ public partial class SettingsForm : Form
             Command(ButtonRow05 = CreateButton(), "Open all", OpenSettingsButtonClick),
             Command(ButtonRow06 = CreateButton(), "Save all", SaveSettings),
             Command(ApplyButton = CreateButton(), "Apply", MarkChanged),
-            Command(ButtonRow07 = CreateButton(), "About", OnStartWorkerClick));
+            Command(ButtonRow07 = CreateButton(), "About", OnAboutClick));
         AddToolStripItems(GetToolStripItems(StatusBar), new ToolStripItem[] { statusLabel });
         Controls.Add(MainTabs);
         Controls.Add(StatusBar);

@@ -541,7 +541,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// <summary>
     /// Record of one float, five shorts and six floats: 4 + 10 + 24 = 38 bytes of field data.
     /// </summary>
-    public class Channel
+    public class SetupRecord
     {
         public float Float1;
         public short Short1;
@@ -561,7 +561,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// Record mixing eight shorts and thirty-five floats, declared in a fixed interleaved order
     /// that any code copying it field by field must keep.
     /// </summary>
-    public class MixedRecord
+    public class ProfileRecord
     {
         public short Short1;
         public short Short2;

@@ -10,8 +10,8 @@
 using System; using System.Drawing; using System.Windows.Forms; using System.Diagnostics; using System.IO; using System.Threading;
 public partial class SettingsForm : Form {
 private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
-    // The dialog opens in the settings subfolder under Title.
-    OpenDialogRow04 . InitialDirectory = Title + "\\settings" ;
+    // The dialog opens in the settings subfolder under StartDirectory.
+    OpenDialogRow04 . InitialDirectory = StartDirectory + "\\settings" ;
     // The last result is hidden first. Only an OK result loads anything.
     statusLabel . Visible = false ;
     if ( OpenDialogRow04 . ShowDialog () == DialogResult . OK ) {
@@ -181,7 +181,7 @@ private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
     // are read.
     reader . Close ();
             stream . Close ();
-        // Reached only when every read succeeds. IsMuted is set to true only on this path.
-        statusLabel . Visible = true; statusLabel . Text = "| File is loaded"; IsMuted = true;
+        // Reached only when every read succeeds. IsProfileChanged is set to true only on this path.
+        statusLabel . Visible = true; statusLabel . Text = "| File is loaded"; IsProfileChanged = true;
         } catch ( Exception ex ) when ( ex is IOException || ex is ArgumentOutOfRangeException ) { statusLabel . Visible = true; statusLabel . Text = "| Unable to load file"; }
     } }}

@@ -12,8 +12,8 @@ public partial class SettingsForm : Form
 	void LoadSettingsClick(object sender, EventArgs e)
 	{
 
-		// The dialog opens in the settings subfolder of the path held in Title.
-		OpenDialogRow08.InitialDirectory = Title + @"\settings";
+		// The dialog opens in the settings subfolder of the path held in StartDirectory.
+		OpenDialogRow08.InitialDirectory = StartDirectory + @"\settings";
 		statusLabel.Visible = false;
 
 		if (OpenDialogRow08.ShowDialog() == DialogResult.OK)
@@ -35,7 +35,7 @@ public partial class SettingsForm : Form
 				stream.Close();
 				statusLabel.Visible = true;
 				statusLabel.Text = "| File is loaded";
-				IsMuted = true;
+				IsProfileChanged = true;
 			}
 			catch (IOException)
 			{

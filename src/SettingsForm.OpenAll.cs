@@ -7,9 +7,9 @@ public partial class SettingsForm : System.Windows.Forms.Form {
     /// bytes.
     /// </summary>
     private void OpenSettingsButtonClick(object sender, System.EventArgs e) {
-        // The starting folder is Title followed by a backslash and "settings", joined as plain
-        // strings; for example a Title of "Setups" gives "Setups\settings".
-        SetDialogInitialDirectory(OpenDialogRow05, ConcatStrings(Title, "\\settings"));
+        // The starting folder is StartDirectory followed by a backslash and "settings", joined as
+        // plain strings; for example a StartDirectory of "Setups" gives "Setups\settings".
+        SetDialogInitialDirectory(OpenDialogRow05, ConcatStrings(StartDirectory, "\\settings"));
         // The last result is hidden first. Only an OK result loads anything.
         statusLabel.Visible = false;
         if (ShowDialogBox(OpenDialogRow05) == System.Windows.Forms.DialogResult.OK) {
@@ -267,8 +267,8 @@ public partial class SettingsForm : System.Windows.Forms.Form {
                 statusLabel.Text = "| File is loaded";
                 // Both flags are set only on a complete load; a failed or cancelled load leaves
                 // them as they were.
-                IsMuted = true;
-                IsDirty = true;
+                IsProfileChanged = true;
+                IsSetupChanged = true;
             } catch (System.Exception ex) when (ex is System.IO.IOException || ex is System.ArgumentOutOfRangeException) {
                 // This catch handles IOException and its subclasses, such as a missing file, a
                 // locked file or a file that ends too soon, and an ArgumentOutOfRangeException

@@ -19,8 +19,8 @@ public partial class SettingsForm : Form
     void SaveSettings(object sender, System.EventArgs e)
     {
         // Every time the handler runs, the dialog is pointed at a "settings" folder beneath the
-        // path held in Title.
-        SaveDialogRow02.InitialDirectory = Title + "\\settings"; //Location to save the files
+        // path held in StartDirectory.
+        SaveDialogRow02.InitialDirectory = StartDirectory + "\\settings"; //Location to save the files
         // The last result is hidden first. Cancelling skips the write and the status text.
         statusLabel.Visible = false;
         if(SaveDialogRow02.ShowDialog() == DialogResult.OK) //If the dialog went through Okay
@@ -292,13 +292,13 @@ public partial class SettingsForm : Form
         IsLooping = true;
     }
     /// <summary>
-    /// Raises IsDirty along with IsMuted. The load handlers set only IsMuted, so loading a file
-    /// does not mark the form as changed through this flag.
+    /// Raises IsSetupChanged along with IsProfileChanged, so the next tick writes the setup groups
+    /// and the profiles.
     /// </summary>
     void MarkChanged(object sender, System.EventArgs e)
     {
-        IsDirty = true;
-        IsMuted = true;
+        IsSetupChanged = true;
+        IsProfileChanged = true;
     }
     /// <summary>
     /// Fills TextBoxRow147, 148, 149, 150 and 141 from the chosen file, using the same dialog
@@ -306,7 +306,7 @@ public partial class SettingsForm : Form
     /// </summary>
     void LoadSettings(object sender, System.EventArgs e)
     {
-        OpenDialogRow06.InitialDirectory = Title + "\\settings";
+        OpenDialogRow06.InitialDirectory = StartDirectory + "\\settings";
         statusLabel.Visible = false;
         if(OpenDialogRow06.ShowDialog() == DialogResult.OK)
         {
@@ -333,9 +333,9 @@ public partial class SettingsForm : Form
                 stream.Close();
                 statusLabel.Visible = true;
                 statusLabel.Text = "| File is loaded";
-                // IsMuted is set only after all five reads have succeeded; a failed load leaves it
-                // as it was.
-                IsMuted = true;
+                // IsProfileChanged is set only after all five reads have succeeded; a failed load
+                // leaves it as it was.
+                IsProfileChanged = true;
             }
             catch(IOException)
             {
@@ -352,7 +352,7 @@ public partial class SettingsForm : Form
     /// </summary>
     void ReloadSettings(object sender, System.EventArgs e)
     {
-        OpenDialogRow07.InitialDirectory = Title + "\\settings";
+        OpenDialogRow07.InitialDirectory = StartDirectory + "\\settings";
         statusLabel.Visible = false;
         if(OpenDialogRow07.ShowDialog() == DialogResult.OK)
         {
@@ -373,8 +373,8 @@ public partial class SettingsForm : Form
                 stream.Close();
                 statusLabel.Visible = true;
                 statusLabel.Text = "| File is loaded";
-                // As in LoadSettings, IsMuted is set only after a complete read.
-                IsMuted = true;
+                // As in LoadSettings, IsProfileChanged is set only after a complete read.
+                IsProfileChanged = true;
             }
             catch(IOException)
             {

@@ -20,9 +20,9 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// </summary>
     private void SaveSettings_Click(object sender, System.EventArgs e)
     {
-        // Title is used as the base folder, so the dialog opens in its settings subfolder; the
-        // user can still browse elsewhere.
-        SaveDialogRow01.InitialDirectory = Title + "\\settings";
+        // StartDirectory is used as the base folder, so the dialog opens in its settings subfolder;
+        // the user can still browse elsewhere.
+        SaveDialogRow01.InitialDirectory = StartDirectory + "\\settings";
 
         // The last result is hidden first. Both the success path and the failure path end with
         // break, so one confirmed dialog gives exactly one save attempt. Pressing Cancel ends the
@@ -247,8 +247,8 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// </summary>
     private void LoadRim1_Click(object sender, System.EventArgs e)
     {
-        // Opens in the Rims subfolder under the settings folder of Title.
-        OpenDialogRow01.InitialDirectory = Title + "\\settings\\Rims";
+        // Opens in the Rims subfolder under the settings folder of StartDirectory.
+        OpenDialogRow01.InitialDirectory = StartDirectory + "\\settings\\Rims";
         if (OpenDialogRow01.ShowDialog() == DialogResult.OK)
         {
             System.String fileName = OpenDialogRow01.FileName;
@@ -265,10 +265,10 @@ public partial class SettingsForm : System.Windows.Forms.Form
                     // The bytes are read as a little-endian Int32; for example, bytes 00 10 40 00
                     // give 0x00401000.
                     int address = BitConverter.ToInt32(pointer, 0);
-                    // The ThemeSettings slot offset is added to that address. With the example
+                    // The RimSettings slot offset is added to that address. With the example
                     // above and an offset of 0x20, the file would be written starting at
                     // 0x00401020.
-                    address += ConfigHost.ThemeSettings.Slot01;
+                    address += ConfigHost.RimSettings.Slot01;
 
                     // FileMode.Open requires the file to exist. If it was removed after the dialog
                     // closed, the resulting FileNotFoundException is an IOException and is
@@ -297,7 +297,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// </summary>
     private void LoadRim2_Click(object sender, System.EventArgs e)
     {
-        OpenDialogRow02.InitialDirectory = Title + "\\settings\\Rims";
+        OpenDialogRow02.InitialDirectory = StartDirectory + "\\settings\\Rims";
 
         // The break at the end of the body runs after every attempt, so the dialog is shown once
         // per click whatever the outcome.
@@ -311,11 +311,11 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 if (Process.GetProcessesByName("LFS").Length != 0)
                 {
                     int bytesRead;
-                    // Only the PointerOffsets and ThemeSettings members differ from the first
+                    // Only the PointerOffsets and RimSettings members differ from the first
                     // loader; the target address is built the same way.
                     byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + ConfigHost.PointerOffsets.Slot02, 4u, out bytesRead);
                     int address = BitConverter.ToInt32(pointer, 0);
-                    address += ConfigHost.ThemeSettings.Slot02;
+                    address += ConfigHost.RimSettings.Slot02;
 
                     using BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read));
 
@@ -342,7 +342,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// </summary>
     private void LoadRim3_Click(object sender, System.EventArgs e)
     {
-        OpenDialogRow03.InitialDirectory = Title + "\\settings\\Rims";
+        OpenDialogRow03.InitialDirectory = StartDirectory + "\\settings\\Rims";
         if (OpenDialogRow03.ShowDialog() == DialogResult.OK)
         {
             System.String fileName = OpenDialogRow03.FileName;
@@ -354,7 +354,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
                     int bytesRead;
                     byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + ConfigHost.PointerOffsets.Slot03, 4u, out bytesRead);
                     int address = BitConverter.ToInt32(pointer, 0);
-                    address += ConfigHost.ThemeSettings.Slot03;
+                    address += ConfigHost.RimSettings.Slot03;
 
                     using BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read));
 

@@ -17,9 +17,8 @@ public partial class SettingsForm : Form
     /// </summary>
     private void OnSaveButtonClick(object sender, EventArgs e)
     {
-        // The dialog starts in the form's Title followed by "\settings", so Title is treated here
-        // as a folder path.
-        SetDialogInitialDirectory(SaveDialogRow01b, ConcatStrings(Title, "\\settings"));
+        // The dialog starts in the settings folder under StartDirectory.
+        SetDialogInitialDirectory(SaveDialogRow01b, ConcatStrings(StartDirectory, "\\settings"));
         // The last result is hidden first. Any result other than OK then skips the write entirely.
         SetToolStripItemVisible(statusLabel, false);
         if (ShowDialogBox(SaveDialogRow01b) == DialogResult.OK)
@@ -143,12 +142,12 @@ public partial class SettingsForm : Form
     }
 
     /// <summary>
-    /// Sets IsDirty to true whenever an attached event fires. It does not read sender or the event
-    /// arguments.
+    /// Sets IsSetupChanged to true whenever an attached event fires. It does not read sender or the
+    /// event arguments.
     /// </summary>
-    private void MarkSizeEdited(object sender, EventArgs e)
+    private void MarkSetupChanged(object sender, EventArgs e)
     {
-        IsDirty = true;
+        IsSetupChanged = true;
     }
 
     /// <summary>
@@ -167,10 +166,10 @@ public partial class SettingsForm : Form
     }
 
     /// <summary>
-    /// Sets IsMuted to true on each event it is attached to.
+    /// Sets IsProfileChanged to true on each event it is attached to.
     /// </summary>
-    private void MarkOptionEdited(object sender, EventArgs e)
+    private void MarkProfileChanged(object sender, EventArgs e)
     {
-        IsMuted = true;
+        IsProfileChanged = true;
     }
 }

@@ -1,11 +1,11 @@
 /*
  * Builds the settings window, sets the starting selections of its drop-down lists, and loads a
  * saved binary setup file into its input fields. The constructor fills the form's state before
- * `InitializeComponent` and sets list defaults after it. `Title` holds the working directory, and
- * `OpenSettingsFile` later uses it to find the settings folder. The file is read in a fixed order
- * of fields, and each field goes straight into a text box or a list index. The about box runs on
- * its own thread with its own message loop. The timer's tick writes changed values into a running
- * LFS process.
+ * `InitializeComponent` and sets list defaults after it. `StartDirectory` holds the working
+ * directory, and `OpenSettingsFile` later uses it to find the settings folder. The file is read in
+ * a fixed order of fields, and each field goes straight into a text box or a list index. The about
+ * box runs on its own thread with its own message loop. The timer's tick writes changed values into
+ * a running LFS process.
  */
 using System;
 using System.Windows.Forms;
@@ -19,8 +19,8 @@ public partial class SettingsForm : Form
 {
     /// <summary>
     /// Fields are set before `InitializeComponent`, and list indexes are set after it, because the
-    /// combo boxes exist only once that call has created them. `Title` stores the directory at
-    /// startup, so later changes to the current directory do not move the settings folder that
+    /// combo boxes exist only once that call has created them. `StartDirectory` stores the directory
+    /// at startup, so later changes to the current directory do not move the settings folder that
     /// `OpenSettingsFile` opens. Two list indexes are computed through `hashState` and `Module1.bc`
     /// rather than written as literals.
     /// </summary>
@@ -28,22 +28,22 @@ public partial class SettingsForm : Form
     {
         HashState hashState = new HashState(949981725u);
         Items = new ItemCollection();
-        Title = Directory.GetCurrentDirectory();
+        StartDirectory = Directory.GetCurrentDirectory();
         Volume = 1;
         Gain = 1;
         Delay = 1;
         Velocity = 1;
         Tempo = 1;
         Options = new TimingBlock();
-        ChannelA = new Channel();
-        ChannelB = new Channel();
-        ChannelC = new Channel();
-        ChannelD = new Channel();
-        ChannelE = new Channel();
-        ChannelF = new Channel();
-        PatternA = new MixedRecord();
-        PatternB = new MixedRecord();
-        PatternC = new MixedRecord();
+        Setup1 = new SetupRecord();
+        Setup2 = new SetupRecord();
+        Setup3 = new SetupRecord();
+        Setup4 = new SetupRecord();
+        Setup5 = new SetupRecord();
+        Setup6 = new SetupRecord();
+        Profile1 = new ProfileRecord();
+        Profile2 = new ProfileRecord();
+        Profile3 = new ProfileRecord();
         InitializeComponent();
         ComboRow01.SelectedIndex = 4;
         ComboDevice.SelectedIndex = 1;
@@ -60,14 +60,14 @@ public partial class SettingsForm : Form
     }
 
     /// <summary>
-    /// Turns the timer on with an 8 ms interval and attaches `PlaybackTimer_Tick`. Each call
+    /// Turns the timer on with an 8 ms interval and attaches `RefreshTimer_Tick`. Each call
     /// attaches the handler again.
     /// </summary>
     private void StartRefreshTimer(object sender, EventArgs e)
     {
-        PlaybackTimer.Enabled = true;
-        PlaybackTimer.Interval = 8;
-        PlaybackTimer.Tick += new EventHandler(PlaybackTimer_Tick);
+        RefreshTimer.Enabled = true;
+        RefreshTimer.Interval = 8;
+        RefreshTimer.Tick += new EventHandler(RefreshTimer_Tick);
     }
 
     /// <summary>
@@ -77,11 +77,11 @@ public partial class SettingsForm : Form
 
     /// <summary>
     /// Attaches to a running LFS, keeping its main module's base in `Options.Word1`, then writes
-    /// what a raised flag marks as changed into each car slot: `IsDirty` the six setup groups as
-    /// ChannelA-F, `IsMuted` the three profiles as PatternA-C. Each flag is lowered before the
-    /// controls are read, so a bad number throws once and not on every tick.
+    /// what a raised flag marks as changed into each car slot: `IsSetupChanged` the six setup groups
+    /// as Setup1-6, `IsProfileChanged` the three profiles as Profile1-3. Each flag is lowered before
+    /// the controls are read, so a bad number throws once and not on every tick.
     /// </summary>
-    private void PlaybackTimer_Tick(object sender, EventArgs e)
+    private void RefreshTimer_Tick(object sender, EventArgs e)
     {
         if (Game == null || Game.HasExited)
         {
@@ -92,28 +92,28 @@ public partial class SettingsForm : Form
             ProcessMemory.OpenProcess(Game.Id);
             Options.Word1 = (ulong)GetProcessMainModule(Game).BaseAddress.ToInt64();
         }
-        if (IsDirty)
+        if (IsSetupChanged)
         {
-            IsDirty = false;
-            FillRecord(ChannelA, new Control[] { ComboRow01, TextBoxRow08, TextBoxRow07, TextBoxRow09, TextBoxRow10 }, new Control[] { TextBoxRow06, TextBoxRow02, TextBoxRow01, TextBoxRow03, TextBoxRow05, TextBoxRow04, TextBoxRow61 });
-            FillRecord(ChannelB, new Control[] { ComboRow02, TextBoxRow12, TextBoxRow11, TextBoxRow13, TextBoxRow14 }, new Control[] { TextBoxRow20, TextBoxRow16, TextBoxRow15, TextBoxRow17, TextBoxRow19, TextBoxRow18, TextBoxRow66 });
-            FillRecord(ChannelC, new Control[] { ComboRow03, TextBoxRow22, TextBoxRow21, TextBoxRow23, TextBoxRow24 }, new Control[] { TextBoxRow30, TextBoxRow26, TextBoxRow25, TextBoxRow27, TextBoxRow29, TextBoxRow28, TextBoxRow65 });
-            FillRecord(ChannelD, new Control[] { ComboRow06, TextBoxRow52, TextBoxRow51, TextBoxRow53, TextBoxRow54 }, new Control[] { TextBoxRow60, TextBoxRow56, TextBoxRow55, TextBoxRow57, TextBoxRow59, TextBoxRow58, TextBoxRow64 });
-            FillRecord(ChannelE, new Control[] { ComboRow05, TextBoxRow42, TextBoxRow41, TextBoxRow43, TextBoxRow44 }, new Control[] { TextBoxRow50, TextBoxRow46, TextBoxRow45, TextBoxRow47, TextBoxRow49, TextBoxRow48, TextBoxRow63 });
-            FillRecord(ChannelF, new Control[] { ComboRow04, TextBoxRow32, TextBoxRow31, TextBoxRow33, TextBoxRow34 }, new Control[] { TextBoxRow40, TextBoxRow36, TextBoxRow35, TextBoxRow37, TextBoxRow39, TextBoxRow38, TextBoxRow62 });
-            WriteRecords(ConfigHost.PointerOffsets.Slot01, ConfigHost.ChannelSettings.Slot01, ChannelA, ChannelB, ChannelC, ChannelD, ChannelE, ChannelF);
-            WriteRecords(ConfigHost.PointerOffsets.Slot02, ConfigHost.ChannelSettings.Slot02, ChannelA, ChannelB, ChannelC, ChannelD, ChannelE, ChannelF);
-            WriteRecords(ConfigHost.PointerOffsets.Slot03, ConfigHost.ChannelSettings.Slot03, ChannelA, ChannelB, ChannelC, ChannelD, ChannelE, ChannelF);
+            IsSetupChanged = false;
+            FillRecord(Setup1, new Control[] { ComboRow01, TextBoxRow08, TextBoxRow07, TextBoxRow09, TextBoxRow10 }, new Control[] { TextBoxRow06, TextBoxRow02, TextBoxRow01, TextBoxRow03, TextBoxRow05, TextBoxRow04, TextBoxRow61 });
+            FillRecord(Setup2, new Control[] { ComboRow02, TextBoxRow12, TextBoxRow11, TextBoxRow13, TextBoxRow14 }, new Control[] { TextBoxRow20, TextBoxRow16, TextBoxRow15, TextBoxRow17, TextBoxRow19, TextBoxRow18, TextBoxRow66 });
+            FillRecord(Setup3, new Control[] { ComboRow03, TextBoxRow22, TextBoxRow21, TextBoxRow23, TextBoxRow24 }, new Control[] { TextBoxRow30, TextBoxRow26, TextBoxRow25, TextBoxRow27, TextBoxRow29, TextBoxRow28, TextBoxRow65 });
+            FillRecord(Setup4, new Control[] { ComboRow06, TextBoxRow52, TextBoxRow51, TextBoxRow53, TextBoxRow54 }, new Control[] { TextBoxRow60, TextBoxRow56, TextBoxRow55, TextBoxRow57, TextBoxRow59, TextBoxRow58, TextBoxRow64 });
+            FillRecord(Setup5, new Control[] { ComboRow05, TextBoxRow42, TextBoxRow41, TextBoxRow43, TextBoxRow44 }, new Control[] { TextBoxRow50, TextBoxRow46, TextBoxRow45, TextBoxRow47, TextBoxRow49, TextBoxRow48, TextBoxRow63 });
+            FillRecord(Setup6, new Control[] { ComboRow04, TextBoxRow32, TextBoxRow31, TextBoxRow33, TextBoxRow34 }, new Control[] { TextBoxRow40, TextBoxRow36, TextBoxRow35, TextBoxRow37, TextBoxRow39, TextBoxRow38, TextBoxRow62 });
+            WriteRecords(ConfigHost.PointerOffsets.Slot01, ConfigHost.SetupSettings.Slot01, Setup1, Setup2, Setup3, Setup4, Setup5, Setup6);
+            WriteRecords(ConfigHost.PointerOffsets.Slot02, ConfigHost.SetupSettings.Slot02, Setup1, Setup2, Setup3, Setup4, Setup5, Setup6);
+            WriteRecords(ConfigHost.PointerOffsets.Slot03, ConfigHost.SetupSettings.Slot03, Setup1, Setup2, Setup3, Setup4, Setup5, Setup6);
         }
-        if (IsMuted)
+        if (IsProfileChanged)
         {
-            IsMuted = false;
-            FillRecord(PatternA, new Control[] { ComboRow15, ComboRow16, ComboRow18, TextBoxRow111, ComboRow17, ComboRow14, ComboRow22, ComboRow20 }, new Control[] { TextBoxRow108, TextBoxRow110, TextBoxRow109, TextBoxRow107, TextBoxRow106, TextBoxRow104, TextBoxRow105, TextBoxRow99, TextBoxRow103, TextBoxRow102, TextBoxRow101, TextBoxRow100, TrackBarRow06, TextBoxRow136, TextBoxRow134, TextBoxRow133, TextBoxRow139, TextBoxRow138, TextBoxRow137, TextBoxRow135, TrackBarRow04, TextBoxRow121, TextBoxRow122, TextBoxRow125, TextBoxRow124, TextBoxRow123, TextBoxRow120, TextBoxRow119, TextBoxRow147, TextBoxRow148, TextBoxRow149, TextBoxRow150, TextBoxRow141, TextBoxRow159, TextBoxRow156 });
-            FillRecord(PatternB, new Control[] { ComboSource, ComboTarget, ComboMapping, TextBoxAlias, ComboScale, ComboTheme, ComboRow08, ComboRow07 }, new Control[] { TextBoxHost, TextBoxPort, TextBoxUser, TextBoxToken, TextBoxKey, TextBoxLabel, TextBoxSecret, TextBoxRow71, TextBoxRow67, TextBoxRow70, TextBoxRow69, TextBoxRow68, TrackBarRow02, TextBoxRow82, TextBoxRow80, TextBoxRow79, TextBoxRow85, TextBoxRow84, TextBoxRow83, TextBoxRow81, TrackBarRow01, TextBoxRow74, TextBoxRow75, TextBoxRow78, TextBoxRow77, TextBoxRow76, TextBoxRow73, TextBoxRow72, TextBoxRow143, TextBoxRow144, TextBoxRow145, TextBoxRow146, TextBoxRow140, TextBoxRow160, TextBoxRow157 });
-            FillRecord(PatternC, new Control[] { ComboRow10, ComboRow11, ComboRow13, TextBoxRow98, ComboRow12, ComboRow09, ComboRow21, ComboRow19 }, new Control[] { TextBoxRow95, TextBoxRow97, TextBoxRow96, TextBoxRow94, TextBoxRow93, TextBoxRow91, TextBoxRow92, TextBoxRow86, TextBoxRow90, TextBoxRow89, TextBoxRow88, TextBoxRow87, TrackBarRow05, TextBoxRow129, TextBoxRow127, TextBoxRow126, TextBoxRow132, TextBoxRow131, TextBoxRow130, TextBoxRow128, TrackBarRow03, TextBoxRow114, TextBoxRow115, TextBoxRow118, TextBoxRow117, TextBoxRow116, TextBoxRow113, TextBoxRow112, TextBoxRow152, TextBoxRow153, TextBoxRow154, TextBoxRow151, TextBoxRow142, TextBoxRow158, TextBoxRow155 });
-            WriteRecords(ConfigHost.PointerOffsets.Slot01, ConfigHost.PatternSettings.Slot01, PatternA);
-            WriteRecords(ConfigHost.PointerOffsets.Slot02, ConfigHost.PatternSettings.Slot02, PatternB);
-            WriteRecords(ConfigHost.PointerOffsets.Slot03, ConfigHost.PatternSettings.Slot03, PatternC);
+            IsProfileChanged = false;
+            FillRecord(Profile1, new Control[] { ComboRow15, ComboRow16, ComboRow18, TextBoxRow111, ComboRow17, ComboRow14, ComboRow22, ComboRow20 }, new Control[] { TextBoxRow108, TextBoxRow110, TextBoxRow109, TextBoxRow107, TextBoxRow106, TextBoxRow104, TextBoxRow105, TextBoxRow99, TextBoxRow103, TextBoxRow102, TextBoxRow101, TextBoxRow100, TrackBarRow06, TextBoxRow136, TextBoxRow134, TextBoxRow133, TextBoxRow139, TextBoxRow138, TextBoxRow137, TextBoxRow135, TrackBarRow04, TextBoxRow121, TextBoxRow122, TextBoxRow125, TextBoxRow124, TextBoxRow123, TextBoxRow120, TextBoxRow119, TextBoxRow147, TextBoxRow148, TextBoxRow149, TextBoxRow150, TextBoxRow141, TextBoxRow159, TextBoxRow156 });
+            FillRecord(Profile2, new Control[] { ComboSource, ComboTarget, ComboMapping, TextBoxAlias, ComboScale, ComboTheme, ComboRow08, ComboRow07 }, new Control[] { TextBoxHost, TextBoxPort, TextBoxUser, TextBoxToken, TextBoxKey, TextBoxLabel, TextBoxSecret, TextBoxRow71, TextBoxRow67, TextBoxRow70, TextBoxRow69, TextBoxRow68, TrackBarRow02, TextBoxRow82, TextBoxRow80, TextBoxRow79, TextBoxRow85, TextBoxRow84, TextBoxRow83, TextBoxRow81, TrackBarRow01, TextBoxRow74, TextBoxRow75, TextBoxRow78, TextBoxRow77, TextBoxRow76, TextBoxRow73, TextBoxRow72, TextBoxRow143, TextBoxRow144, TextBoxRow145, TextBoxRow146, TextBoxRow140, TextBoxRow160, TextBoxRow157 });
+            FillRecord(Profile3, new Control[] { ComboRow10, ComboRow11, ComboRow13, TextBoxRow98, ComboRow12, ComboRow09, ComboRow21, ComboRow19 }, new Control[] { TextBoxRow95, TextBoxRow97, TextBoxRow96, TextBoxRow94, TextBoxRow93, TextBoxRow91, TextBoxRow92, TextBoxRow86, TextBoxRow90, TextBoxRow89, TextBoxRow88, TextBoxRow87, TrackBarRow05, TextBoxRow129, TextBoxRow127, TextBoxRow126, TextBoxRow132, TextBoxRow131, TextBoxRow130, TextBoxRow128, TrackBarRow03, TextBoxRow114, TextBoxRow115, TextBoxRow118, TextBoxRow117, TextBoxRow116, TextBoxRow113, TextBoxRow112, TextBoxRow152, TextBoxRow153, TextBoxRow154, TextBoxRow151, TextBoxRow142, TextBoxRow158, TextBoxRow155 });
+            WriteRecords(ConfigHost.PointerOffsets.Slot01, ConfigHost.ProfileSettings.Slot01, Profile1);
+            WriteRecords(ConfigHost.PointerOffsets.Slot02, ConfigHost.ProfileSettings.Slot02, Profile2);
+            WriteRecords(ConfigHost.PointerOffsets.Slot03, ConfigHost.ProfileSettings.Slot03, Profile3);
         }
     }
 
@@ -162,13 +162,13 @@ public partial class SettingsForm : Form
     /// The dialog therefore pumps its own messages and does not block the main form. The new thread
     /// is a foreground thread by default, so the process stays alive until the about box closes.
     /// </summary>
-    public static void RunWorker ()
+    public static void RunAboutBox ()
     {
         Application.Run(new AboutBox());
     }
-    private void OnStartWorkerClick (object sender, EventArgs e) 
+    private void OnAboutClick (object sender, EventArgs e) 
     {
-       new Thread(RunWorker).Start();
+       new Thread(RunAboutBox).Start();
     }
     private void HandlePlaceholderOne (object sender, EventArgs e) 
     {
@@ -193,7 +193,7 @@ public partial class SettingsForm : Form
     /// </summary>
     private void OpenSettingsFile (object sender, EventArgs e)
     {
-        OpenProjectDialog.InitialDirectory = Title + "\\settings";
+        OpenProjectDialog.InitialDirectory = StartDirectory + "\\settings";
         statusLabel.Visible = false;
         if (OpenProjectDialog.ShowDialog () == DialogResult.OK)
         {
@@ -288,7 +288,7 @@ public partial class SettingsForm : Form
                 statusLabel.Visible = true;
                 statusLabel.Text = "| File is loaded";
                 // Marks the form as changed once every field has been read.
-                IsDirty = true;
+                IsSetupChanged = true;
             }
             catch (Exception ex) when (ex is IOException || ex is ArgumentOutOfRangeException)
             {

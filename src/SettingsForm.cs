@@ -1,9 +1,9 @@
 /*
  * Holds the state of a Windows Forms window: plain int and bool values, instances of the nested
- * TimingBlock, Channel and MixedRecord types, and references to the window's controls, dialogs,
- * timer and tooltip. None of these declarations assigns a value, so every reference starts null,
- * every int 0 and every bool false until code of the class sets it. Every member except
- * PlaybackTimer is private, so only the class itself reads or writes them, and any value its
+ * TimingBlock, SetupRecord and ProfileRecord types, and references to the window's controls,
+ * dialogs, timer and tooltip. None of these declarations assigns a value, so every reference starts
+ * null, every int 0 and every bool false until code of the class sets it. Every member except
+ * RefreshTimer is private, so only the class itself reads or writes them, and any value its
  * handlers share passes through these fields. The System.ComponentModel import brings IContainer
  * into scope for the components field.
  */
@@ -19,10 +19,10 @@ public partial class SettingsForm : Form
 	private ItemCollection Items;
 
 	/// <summary>
-	/// Title is a plain string field and is separate from the form's own Text property, so setting
-	/// one leaves the other unchanged.
+	/// StartDirectory is the working directory the form was created in; the settings folder that
+	/// every file dialog opens lies under it.
 	/// </summary>
-	private string Title;
+	private string StartDirectory;
 
 	/// <summary>
 	/// These six ints carry no bounds of their own and accept any value from -2,147,483,648 to
@@ -44,42 +44,42 @@ public partial class SettingsForm : Form
 	private SettingsForm.TimingBlock Options;
 
 	/// <summary>
-	/// The six channels are separate fields rather than an array, so a step meant for all of them
-	/// has to name ChannelA through ChannelF one by one, and adding a seventh means a new field and
+	/// The six setup records are separate fields rather than an array, so a step meant for all of
+	/// them has to name Setup1 through Setup6 one by one, and adding a seventh means a new field and
 	/// a change at every such step.
 	/// </summary>
-	private SettingsForm.Channel ChannelA;
+	private SettingsForm.SetupRecord Setup1;
 
-	private SettingsForm.Channel ChannelB;
+	private SettingsForm.SetupRecord Setup2;
 
-	private SettingsForm.Channel ChannelC;
+	private SettingsForm.SetupRecord Setup3;
 
-	private SettingsForm.Channel ChannelD;
+	private SettingsForm.SetupRecord Setup4;
 
-	private SettingsForm.Channel ChannelE;
+	private SettingsForm.SetupRecord Setup5;
 
-	private SettingsForm.Channel ChannelF;
+	private SettingsForm.SetupRecord Setup6;
 
 	/// <summary>
-	/// PatternA to PatternC use the same one-field-each layout as the channels.
+	/// Profile1 to Profile3 use the same one-field-each layout as the setup records.
 	/// </summary>
-	private SettingsForm.MixedRecord PatternA;
+	private SettingsForm.ProfileRecord Profile1;
 
-	private SettingsForm.MixedRecord PatternB;
+	private SettingsForm.ProfileRecord Profile2;
 
-	private SettingsForm.MixedRecord PatternC;
+	private SettingsForm.ProfileRecord Profile3;
 
 	/// <summary>
 	/// All four flags start false, and nothing in their declarations links them to each other or to
-	/// PlaybackTimer, so any rule between them is kept only by the code that assigns them.
+	/// RefreshTimer, so any rule between them is kept only by the code that assigns them.
 	/// </summary>
 	private bool IsRunning;
 
-	private bool IsDirty;
+	private bool IsSetupChanged;
 
 	private bool IsLooping;
 
-	private bool IsMuted;
+	private bool IsProfileChanged;
 
 	private IContainer components;
 
@@ -88,7 +88,7 @@ public partial class SettingsForm : Form
 	/// handler can touch controls directly but also blocks the window while it runs. Because the
 	/// field is public, code outside this class can start it, stop it or attach handlers.
 	/// </summary>
-	public System.Windows.Forms.Timer PlaybackTimer;
+	public System.Windows.Forms.Timer RefreshTimer;
 
 	private StatusStrip StatusBar;
 

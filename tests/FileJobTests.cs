@@ -35,8 +35,8 @@ public class FileJobTests : IDisposable
 			string[] selections = { "ComboRow01", "ComboDevice", "ComboInput", "ComboRow02", "ComboRow03", "ComboRow05", "ComboRow04", "ComboOutput", "ComboRow07", "ComboPreset", "ComboBank", "ComboRow06" };
 			Assert.Equal(new[] { 4, 1, 2, 4, 1, 1, 1, 0, 4, 0, 7, 4 }, selections.Select(name => Get<ComboBox>(form, name).SelectedIndex));
 			Assert.NotNull(Get<PictureBox>(form, "PictureBoxRow01").Image);
-			Assert.True(form.PlaybackTimer.Enabled);
-			Assert.Equal(8, form.PlaybackTimer.Interval);
+			Assert.True(form.RefreshTimer.Enabled);
+			Assert.Equal(8, form.RefreshTimer.Interval);
 		}
 	}
 
@@ -78,19 +78,19 @@ public class FileJobTests : IDisposable
 	[Fact]
 	public void SetupSavedThenOpenedGivesBackEveryValueOfTheSixGroups()
 	{
-		RoundTrip("ButtonRow02", "ButtonRow01", 228, 72, "IsDirty");
+		RoundTrip("ButtonRow02", "ButtonRow01", 228, 72, "IsSetupChanged");
 	}
 
 	[Fact]
 	public void ProfileSavedThenLoadedGivesBackEveryValueAndAllSixTrackbars()
 	{
-		RoundTrip("ButtonRow04", "ButtonRow03", 472, 131, "IsMuted");
+		RoundTrip("ButtonRow04", "ButtonRow03", 472, 131, "IsProfileChanged");
 	}
 
 	[Fact]
 	public void AllSavedThenOpenedGivesBackEveryValue()
 	{
-		RoundTrip("ButtonRow06", "ButtonRow05", 700, 203, "IsDirty");
+		RoundTrip("ButtonRow06", "ButtonRow05", 700, 203, "IsSetupChanged");
 	}
 
 	[Fact]
@@ -120,7 +120,7 @@ public class FileJobTests : IDisposable
 		{
 			Assert.EndsWith("\\settings", Click(form, button, file).InitialDirectory);
 			Assert.Equal(new[] { "11", "22", "33", "44", "55" }, boxes.Select(name => Get<TextBox>(form, name).Text));
-			Assert.True(Get<bool>(form, "IsMuted"));
+			Assert.True(Get<bool>(form, "IsProfileChanged"));
 			Assert.Equal("| File is loaded", Status(form));
 		}
 	}
@@ -142,7 +142,7 @@ public class FileJobTests : IDisposable
 			Assert.Equal(3, Get<ComboBox>(form, "ComboRow01").SelectedIndex);
 			Assert.Equal("7", Get<TextBox>(form, "TextBoxRow08").Text);
 			Assert.Equal("0", Get<TextBox>(form, "TextBoxRow07").Text);
-			Assert.False(Get<bool>(form, "IsDirty"));
+			Assert.False(Get<bool>(form, "IsSetupChanged"));
 			Assert.Equal("| Unable to load file", Status(form));
 		}
 	}
@@ -161,7 +161,7 @@ public class FileJobTests : IDisposable
 		{
 			Click(form, button, file);
 			Assert.Equal("| Unable to load file", Status(form));
-			Assert.False(Get<bool>(form, "IsDirty") || Get<bool>(form, "IsMuted"));
+			Assert.False(Get<bool>(form, "IsSetupChanged") || Get<bool>(form, "IsProfileChanged"));
 		}
 	}
 
@@ -193,7 +193,7 @@ public class FileJobTests : IDisposable
 			var before = Values(form);
 			Assert.NotNull(Click(form, "ButtonRow05", null));
 			Assert.Equal(before, Values(form));
-			Assert.False(Get<bool>(form, "IsDirty") || Get<bool>(form, "IsMuted"));
+			Assert.False(Get<bool>(form, "IsSetupChanged") || Get<bool>(form, "IsProfileChanged"));
 		}
 	}
 

@@ -64,9 +64,9 @@ public class GameTests : IDisposable
 		Assert.EndsWith("\\settings\\Rims", Click(form, "ButtonRow" + (8 + slot).ToString("00"), file).InitialDirectory);
 		File.Delete(file);
 		byte[][] cars = StopGame();
-		int theme = Offset("ThemeSettings", slot);
-		Assert.Equal(rim, cars[slot - 1].Skip(theme).Take(rim.Length));
-		Assert.Equal(cars.Sum(car => car.Count(b => b != 0)), cars[slot - 1].Skip(theme).Take(rim.Length).Count(b => b != 0));
+		int rims = Offset("RimSettings", slot);
+		Assert.Equal(rim, cars[slot - 1].Skip(rims).Take(rim.Length));
+		Assert.Equal(cars.Sum(car => car.Count(b => b != 0)), cars[slot - 1].Skip(rims).Take(rim.Length).Count(b => b != 0));
 	}
 
 	private static string Name(string token)
@@ -95,26 +95,26 @@ public class GameTests : IDisposable
 		return stream.ToArray();
 	}
 
-	private byte[] Channel(string group)
+	private byte[] SetupRecord(string group)
 	{
 		string[] tokens = group.Split(' ');
 		return Record("FSSSSSFFFFFF", string.Join(" ", tokens.Skip(1).Take(5)), string.Join(" ", tokens.Take(1).Concat(tokens.Skip(6))));
 	}
 
-	private byte[] Pattern(string shorts, string floats)
+	private byte[] ProfileRecord(string shorts, string floats)
 	{
 		return Record("SSSSFSS" + new string('F', 26) + "SFFFSFFFFF", shorts, floats);
 	}
 
 	[Fact]
-	public void ApplyWritesTheSetupGroupsAsChannelsAndTheProfilesAsPatterns()
+	public void ApplyWritesTheSetupGroupsAndTheProfilesIntoEachCar()
 	{
 		Fill(form);
 		Attach();
 		Click(form, "ApplyButton");
-		Pump(() => !Get<bool>(form, "IsDirty") && !Get<bool>(form, "IsMuted"));
+		Pump(() => !Get<bool>(form, "IsSetupChanged") && !Get<bool>(form, "IsProfileChanged"));
 		byte[][] cars = StopGame();
-		byte[] channels = new[]
+		byte[] setups = new[]
 		{
 			"06 ComboRow01 08 07 09 10 02 01 03 05 04 61",
 			"20 ComboRow02 12 11 13 14 16 15 17 19 18 66",
@@ -122,22 +122,22 @@ public class GameTests : IDisposable
 			"60 ComboRow06 52 51 53 54 56 55 57 59 58 64",
 			"50 ComboRow05 42 41 43 44 46 45 47 49 48 63",
 			"40 ComboRow04 32 31 33 34 36 35 37 39 38 62",
-		}.SelectMany(Channel).ToArray();
-		byte[][] patterns =
+		}.SelectMany(SetupRecord).ToArray();
+		byte[][] profiles =
 		{
-			Pattern("ComboRow15 ComboRow16 ComboRow18 111 ComboRow17 ComboRow14 ComboRow22 ComboRow20", "108 110 109 107 106 104 105 99 103 102 101 100 TrackBarRow06 136 134 133 139 138 137 135 TrackBarRow04 121 122 125 124 123 120 119 147 148 149 150 141 159 156"),
-			Pattern("ComboSource ComboTarget ComboMapping TextBoxAlias ComboScale ComboTheme ComboRow08 ComboRow07", "TextBoxHost TextBoxPort TextBoxUser TextBoxToken TextBoxKey TextBoxLabel TextBoxSecret 71 67 70 69 68 TrackBarRow02 82 80 79 85 84 83 81 TrackBarRow01 74 75 78 77 76 73 72 143 144 145 146 140 160 157"),
-			Pattern("ComboRow10 ComboRow11 ComboRow13 98 ComboRow12 ComboRow09 ComboRow21 ComboRow19", "95 97 96 94 93 91 92 86 90 89 88 87 TrackBarRow05 129 127 126 132 131 130 128 TrackBarRow03 114 115 118 117 116 113 112 152 153 154 151 142 158 155"),
+			ProfileRecord("ComboRow15 ComboRow16 ComboRow18 111 ComboRow17 ComboRow14 ComboRow22 ComboRow20", "108 110 109 107 106 104 105 99 103 102 101 100 TrackBarRow06 136 134 133 139 138 137 135 TrackBarRow04 121 122 125 124 123 120 119 147 148 149 150 141 159 156"),
+			ProfileRecord("ComboSource ComboTarget ComboMapping TextBoxAlias ComboScale ComboTheme ComboRow08 ComboRow07", "TextBoxHost TextBoxPort TextBoxUser TextBoxToken TextBoxKey TextBoxLabel TextBoxSecret 71 67 70 69 68 TrackBarRow02 82 80 79 85 84 83 81 TrackBarRow01 74 75 78 77 76 73 72 143 144 145 146 140 160 157"),
+			ProfileRecord("ComboRow10 ComboRow11 ComboRow13 98 ComboRow12 ComboRow09 ComboRow21 ComboRow19", "95 97 96 94 93 91 92 86 90 89 88 87 TrackBarRow05 129 127 126 132 131 130 128 TrackBarRow03 114 115 118 117 116 113 112 152 153 154 151 142 158 155"),
 		};
 		for (int slot = 1; slot <= 3; slot++)
 		{
-			Assert.Equal(channels, cars[slot - 1].Skip(Offset("ChannelSettings", slot)).Take(channels.Length));
-			Assert.Equal(patterns[slot - 1], cars[slot - 1].Skip(Offset("PatternSettings", slot)).Take(patterns[slot - 1].Length));
+			Assert.Equal(setups, cars[slot - 1].Skip(Offset("SetupSettings", slot)).Take(setups.Length));
+			Assert.Equal(profiles[slot - 1], cars[slot - 1].Skip(Offset("ProfileSettings", slot)).Take(profiles[slot - 1].Length));
 		}
 	}
 
 	[Fact]
-	public void SetupWithFractionsOpenedLandsByteForByteAsTheChannelsOfEachCar()
+	public void SetupWithFractionsOpenedLandsByteForByteAsTheSetupOfEachCar()
 	{
 		string file = Path.GetTempFileName();
 		using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
@@ -152,16 +152,16 @@ public class GameTests : IDisposable
 		byte[] setup = File.ReadAllBytes(file);
 		Attach();
 		Click(form, "ButtonRow01", file);
-		Pump(() => !Get<bool>(form, "IsDirty"));
+		Pump(() => !Get<bool>(form, "IsSetupChanged"));
 		Click(form, "ApplyButton");
-		Pump(() => !Get<bool>(form, "IsDirty"));
+		Pump(() => !Get<bool>(form, "IsSetupChanged"));
 		File.Delete(file);
 		Click(form, "ButtonRow02", file);
 		Assert.Equal(setup, File.ReadAllBytes(file));
 		File.Delete(file);
 		byte[][] cars = StopGame();
 		for (int slot = 1; slot <= 3; slot++)
-			Assert.Equal(setup, cars[slot - 1].Skip(Offset("ChannelSettings", slot)).Take(setup.Length));
+			Assert.Equal(setup, cars[slot - 1].Skip(Offset("SetupSettings", slot)).Take(setup.Length));
 	}
 
 	[Fact]
@@ -169,8 +169,8 @@ public class GameTests : IDisposable
 	{
 		Get<TextBox>(form, "TextBoxRow06").Text = "x";
 		Attach();
-		Set(form, "IsDirty", true);
-		MethodInfo tick = typeof(SettingsForm).GetMethod("PlaybackTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+		Set(form, "IsSetupChanged", true);
+		MethodInfo tick = typeof(SettingsForm).GetMethod("RefreshTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
 		Exception thrown = Assert.Throws<TargetInvocationException>(() => tick.Invoke(form, new object[] { null, EventArgs.Empty }));
 		Assert.IsType<FormatException>(thrown.InnerException);
 		tick.Invoke(form, new object[] { null, EventArgs.Empty });
@@ -193,6 +193,6 @@ public class GameTests : IDisposable
 		}
 		File.Delete(file);
 		Assert.Equal(0ul, Get<SettingsForm.TimingBlock>(form, "Options").Word1);
-		Assert.True(Get<bool>(form, "IsDirty") && Get<bool>(form, "IsMuted"));
+		Assert.True(Get<bool>(form, "IsSetupChanged") && Get<bool>(form, "IsProfileChanged"));
 	}
 }
