@@ -13,18 +13,18 @@ public partial class SettingsForm : Form
     {
         components = CreateContainer();
         RefreshTimer = CreateTimer(components);
-        OpenProjectDialog = CreateOpenFileDialog();
-        OpenDialogRow01 = CreateOpenFileDialog();
-        OpenDialogRow02 = CreateOpenFileDialog();
-        OpenDialogRow03 = CreateOpenFileDialog();
-        OpenDialogRow04 = CreateOpenFileDialog();
-        OpenDialogRow05 = CreateOpenFileDialog();
-        OpenDialogRow06 = CreateOpenFileDialog();
-        OpenDialogRow07 = CreateOpenFileDialog();
-        OpenDialogRow08 = CreateOpenFileDialog();
-        SaveDialogRow01 = CreateSaveFileDialog();
-        SaveDialogRow01b = CreateSaveFileDialog();
-        SaveDialogRow02 = CreateSaveFileDialog();
+        OpenSetupDialog = CreateOpenFileDialog();
+        LoadRim1Dialog = CreateOpenFileDialog();
+        LoadRim2Dialog = CreateOpenFileDialog();
+        LoadRim3Dialog = CreateOpenFileDialog();
+        LoadProfileDialog = CreateOpenFileDialog();
+        OpenAllDialog = CreateOpenFileDialog();
+        LoadValues1Dialog = CreateOpenFileDialog();
+        LoadValues2Dialog = CreateOpenFileDialog();
+        LoadValues3Dialog = CreateOpenFileDialog();
+        SaveProfileDialog = CreateSaveFileDialog();
+        SaveSetupDialog = CreateSaveFileDialog();
+        SaveAllDialog = CreateSaveFileDialog();
         MainTabs = CreateTabControl();
         TabGeneral = CreateTabPage();
         TabAdvanced = CreateTabPage();
@@ -227,22 +227,22 @@ public partial class SettingsForm : Form
             TextBoxRow73 = CreateTextBox(),
             TextBoxRow72 = CreateTextBox());
         AddRow(TabExtra, 136,
-            Command(ButtonRow09 = CreateButton(), "Load rim 1", LoadRim1_Click),
-            Command(ButtonRow10 = CreateButton(), "Load rim 2", LoadRim2_Click),
-            Command(ButtonRow11 = CreateButton(), "Load rim 3", LoadRim3_Click));
+            Command(LoadRim1Button = CreateButton(), "Load rim 1", LoadRim1_Click),
+            Command(LoadRim2Button = CreateButton(), "Load rim 2", LoadRim2_Click),
+            Command(LoadRim3Button = CreateButton(), "Load rim 3", LoadRim3_Click));
         PictureBoxRow01 = CreatePictureBox();
         PictureBoxRow01.Image = Resources.CzaseImage;
         PictureBoxRow01.SizeMode = PictureBoxSizeMode.StretchImage;
         PictureBoxRow01.SetBounds(8, 172, 128, 128);
         TabExtra.Controls.Add(PictureBoxRow01);
         AddRow(TabExtraTwo, 6,
-            Command(ButtonRow16 = CreateButton(), "Load values 1", LoadSettings),
+            Command(LoadValues1Button = CreateButton(), "Load values 1", LoadValues1_Click),
             TextBoxRow147 = CreateTextBox(), TextBoxRow148 = CreateTextBox(), TextBoxRow149 = CreateTextBox(), TextBoxRow150 = CreateTextBox(), TextBoxRow141 = CreateTextBox());
         AddRow(TabExtraTwo, 36,
-            Command(ButtonRow17 = CreateButton(), "Load values 2", ReloadSettings),
+            Command(LoadValues2Button = CreateButton(), "Load values 2", LoadValues2_Click),
             TextBoxRow143 = CreateTextBox(), TextBoxRow144 = CreateTextBox(), TextBoxRow145 = CreateTextBox(), TextBoxRow146 = CreateTextBox(), TextBoxRow140 = CreateTextBox());
         AddRow(TabExtraTwo, 66,
-            Command(ButtonRow18 = CreateButton(), "Load values 3", LoadSettingsClick),
+            Command(LoadValues3Button = CreateButton(), "Load values 3", LoadValues3_Click),
             TextBoxRow152 = CreateTextBox(), TextBoxRow153 = CreateTextBox(), TextBoxRow154 = CreateTextBox(), TextBoxRow151 = CreateTextBox(), TextBoxRow142 = CreateTextBox());
         AddRow(TabExtraTwo, 96,
             TextBoxRow159 = CreateTextBox(), TextBoxRow156 = CreateTextBox(), TextBoxRow160 = CreateTextBox(), TextBoxRow157 = CreateTextBox(), TextBoxRow158 = CreateTextBox(), TextBoxRow155 = CreateTextBox(),
@@ -259,14 +259,14 @@ public partial class SettingsForm : Form
         MainTabs.Controls.AddRange(new Control[] { TabGeneral, TabAdvanced, TabExtra, TabExtraTwo });
         MainTabs.SetBounds(0, 0, 870, 420);
         AddRow(this, 426,
-            Command(ButtonRow01 = CreateButton(), "Open setup", OpenSettingsFile),
-            Command(ButtonRow02 = CreateButton(), "Save setup", OnSaveButtonClick),
-            Command(ButtonRow03 = CreateButton(), "Load profile", LoadSettingsButton_Click),
-            Command(ButtonRow04 = CreateButton(), "Save profile", SaveSettings_Click),
-            Command(ButtonRow05 = CreateButton(), "Open all", OpenSettingsButtonClick),
-            Command(ButtonRow06 = CreateButton(), "Save all", SaveSettings),
+            Command(OpenSetupButton = CreateButton(), "Open setup", OpenSetup_Click),
+            Command(SaveSetupButton = CreateButton(), "Save setup", SaveSetup_Click),
+            Command(LoadProfileButton = CreateButton(), "Load profile", LoadProfile_Click),
+            Command(SaveProfileButton = CreateButton(), "Save profile", SaveProfile_Click),
+            Command(OpenAllButton = CreateButton(), "Open all", OpenAll_Click),
+            Command(SaveAllButton = CreateButton(), "Save all", SaveAll_Click),
             Command(ApplyButton = CreateButton(), "Apply", MarkChanged),
-            Command(ButtonRow07 = CreateButton(), "About", OnAboutClick));
+            Command(AboutButton = CreateButton(), "About", About_Click));
         AddToolStripItems(GetToolStripItems(StatusBar), new ToolStripItem[] { statusLabel });
         Controls.Add(MainTabs);
         Controls.Add(StatusBar);

@@ -9,13 +9,13 @@
  */
 using System; using System.Drawing; using System.Windows.Forms; using System.Diagnostics; using System.IO; using System.Threading;
 public partial class SettingsForm : Form {
-private void LoadSettingsButton_Click ( object sender , EventArgs e ) {
+private void LoadProfile_Click ( object sender , EventArgs e ) {
     // The dialog opens in the settings subfolder under StartDirectory.
-    OpenDialogRow04 . InitialDirectory = StartDirectory + "\\settings" ;
+    LoadProfileDialog . InitialDirectory = StartDirectory + "\\settings" ;
     // The last result is hidden first. Only an OK result loads anything.
     statusLabel . Visible = false ;
-    if ( OpenDialogRow04 . ShowDialog () == DialogResult . OK ) {
-        var fileName = OpenDialogRow04 . FileName;
+    if ( LoadProfileDialog . ShowDialog () == DialogResult . OK ) {
+        var fileName = LoadProfileDialog . FileName;
         try {
             // FileMode.Open requires the file to exist. A missing file throws
             // FileNotFoundException, which is an IOException, so the catch below handles it. `using`

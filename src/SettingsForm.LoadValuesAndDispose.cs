@@ -9,17 +9,17 @@ using System.Windows.Forms;
 public partial class SettingsForm : Form
 {
 
-	void LoadSettingsClick(object sender, EventArgs e)
+	void LoadValues3_Click(object sender, EventArgs e)
 	{
 
 		// The dialog opens in the settings subfolder of the path held in StartDirectory.
-		OpenDialogRow08.InitialDirectory = StartDirectory + @"\settings";
+		LoadValues3Dialog.InitialDirectory = StartDirectory + @"\settings";
 		statusLabel.Visible = false;
 
-		if (OpenDialogRow08.ShowDialog() == DialogResult.OK)
+		if (LoadValues3Dialog.ShowDialog() == DialogResult.OK)
 		{
 
-			var fileName = OpenDialogRow08.FileName;
+			var fileName = LoadValues3Dialog.FileName;
 			try
 			{
 				using var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);

@@ -6,14 +6,14 @@ public partial class SettingsForm : System.Windows.Forms.Form {
     /// sequence is therefore the file format, and any change here needs the matching change in the
     /// bytes.
     /// </summary>
-    private void OpenSettingsButtonClick(object sender, System.EventArgs e) {
+    private void OpenAll_Click(object sender, System.EventArgs e) {
         // The starting folder is StartDirectory followed by a backslash and "settings", joined as
         // plain strings; for example a StartDirectory of "Setups" gives "Setups\settings".
-        SetDialogInitialDirectory(OpenDialogRow05, ConcatStrings(StartDirectory, "\\settings"));
+        SetDialogInitialDirectory(OpenAllDialog, ConcatStrings(StartDirectory, "\\settings"));
         // The last result is hidden first. Only an OK result loads anything.
         statusLabel.Visible = false;
-        if (ShowDialogBox(OpenDialogRow05) == System.Windows.Forms.DialogResult.OK) {
-            string fileName = GetDialogFileName(OpenDialogRow05);
+        if (ShowDialogBox(OpenAllDialog) == System.Windows.Forms.DialogResult.OK) {
+            string fileName = GetDialogFileName(OpenAllDialog);
             try {
                 // FileMode.Open requires the file to already exist, and FileAccess.Read opens it
                 // only for reading. `using` closes it on every path out of the try.

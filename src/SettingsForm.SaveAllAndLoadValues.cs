@@ -1,10 +1,10 @@
 /*
  * Dumps the form's fields into a binary settings file, and fills a few text boxes back from the
- * start of such a file. SaveSettings converts each control's value to a fixed-size number or
+ * start of such a file. SaveAll_Click converts each control's value to a fixed-size number or
  * boolean and writes them in one long, hand-ordered sequence, so that sequence is the whole file
- * format. LoadSettings and ReloadSettings are the same procedure aimed at two different groups of
- * five text boxes; each reads five 4-byte floats from the start of the chosen file. All three
- * handlers set statusLabel to report the outcome. EnableEditing, MarkChanged and the two load
+ * format. LoadValues1_Click and LoadValues2_Click are the same procedure aimed at two different
+ * groups of five text boxes; each reads five 4-byte floats from the start of the chosen file. All
+ * three handlers set statusLabel to report the outcome. EnableEditing, MarkChanged and the two load
  * handlers only raise flags whose effects lie elsewhere in the class.
  */
 using System.Windows.Forms;
@@ -16,16 +16,16 @@ public partial class SettingsForm : Form
     /// Runs only when the user confirms the save dialog. There is no header or length field, so a
     /// reader must consume the values with the same types in exactly this order.
     /// </summary>
-    void SaveSettings(object sender, System.EventArgs e)
+    void SaveAll_Click(object sender, System.EventArgs e)
     {
         // Every time the handler runs, the dialog is pointed at a "settings" folder beneath the
         // path held in StartDirectory.
-        SaveDialogRow02.InitialDirectory = StartDirectory + "\\settings"; //Location to save the files
+        SaveAllDialog.InitialDirectory = StartDirectory + "\\settings"; //Location to save the files
         // The last result is hidden first. Cancelling skips the write and the status text.
         statusLabel.Visible = false;
-        if(SaveDialogRow02.ShowDialog() == DialogResult.OK) //If the dialog went through Okay
+        if(SaveAllDialog.ShowDialog() == DialogResult.OK) //If the dialog went through Okay
         {
-            string savePath = SaveDialogRow02.FileName; //Grab file path from the dialog result
+            string savePath = SaveAllDialog.FileName; //Grab file path from the dialog result
             try
             {
                 // The values are collected in memory, and the whole file is replaced only once
@@ -155,9 +155,9 @@ public partial class SettingsForm : Form
                 writer.Write(System.Convert.ToSingle(TextBoxRow116.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow113.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow112.Text));
-                // These five fields are written in the same order in which LoadSettings fills its
-                // text boxes, and the five that follow the next one match the order ReloadSettings
-                // uses.
+                // These five fields are written in the same order in which LoadValues1_Click fills
+                // its text boxes, and the five that follow the next one match the order
+                // LoadValues2_Click uses.
                 writer.Write(System.Convert.ToSingle(TextBoxRow147.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow148.Text));
                 writer.Write(System.Convert.ToSingle(TextBoxRow149.Text));
@@ -302,15 +302,15 @@ public partial class SettingsForm : Form
     }
     /// <summary>
     /// Fills TextBoxRow147, 148, 149, 150 and 141 from the chosen file, using the same dialog
-    /// folder rule as SaveSettings.
+    /// folder rule as SaveAll_Click.
     /// </summary>
-    void LoadSettings(object sender, System.EventArgs e)
+    void LoadValues1_Click(object sender, System.EventArgs e)
     {
-        OpenDialogRow06.InitialDirectory = StartDirectory + "\\settings";
+        LoadValues1Dialog.InitialDirectory = StartDirectory + "\\settings";
         statusLabel.Visible = false;
-        if(OpenDialogRow06.ShowDialog() == DialogResult.OK)
+        if(LoadValues1Dialog.ShowDialog() == DialogResult.OK)
         {
-            string loadPath = OpenDialogRow06.FileName;
+            string loadPath = LoadValues1Dialog.FileName;
             try
             {
                 // FileMode.Open requires the file to exist; a missing file throws
@@ -347,22 +347,22 @@ public partial class SettingsForm : Form
         }
     }
     /// <summary>
-    /// Follows the same steps as LoadSettings, but uses its own dialog, OpenDialogRow07, and fills
-    /// TextBoxRow143, 144, 145, 146 and 140 instead.
+    /// Follows the same steps as LoadValues1_Click, but uses its own dialog, LoadValues2Dialog, and
+    /// fills TextBoxRow143, 144, 145, 146 and 140 instead.
     /// </summary>
-    void ReloadSettings(object sender, System.EventArgs e)
+    void LoadValues2_Click(object sender, System.EventArgs e)
     {
-        OpenDialogRow07.InitialDirectory = StartDirectory + "\\settings";
+        LoadValues2Dialog.InitialDirectory = StartDirectory + "\\settings";
         statusLabel.Visible = false;
-        if(OpenDialogRow07.ShowDialog() == DialogResult.OK)
+        if(LoadValues2Dialog.ShowDialog() == DialogResult.OK)
         {
-            string loadPath = OpenDialogRow07.FileName;
+            string loadPath = LoadValues2Dialog.FileName;
             try
             {
                 using FileStream stream = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
                 BinaryReader reader = new BinaryReader(stream);
                 // These reads also start at byte 0 of the chosen file and move forward 4 bytes per
-                // field, with the same end-of-file and culture behaviour as in LoadSettings.
+                // field, with the same end-of-file and culture behaviour as in LoadValues1_Click.
                 this.TextBoxRow143.Text = reader.ReadSingle().ToString();
                 this.TextBoxRow144.Text = reader.ReadSingle().ToString();
                 this.TextBoxRow145.Text = reader.ReadSingle().ToString();
@@ -373,7 +373,7 @@ public partial class SettingsForm : Form
                 stream.Close();
                 statusLabel.Visible = true;
                 statusLabel.Text = "| File is loaded";
-                // As in LoadSettings, IsProfileChanged is set only after a complete read.
+                // As in LoadValues1_Click, IsProfileChanged is set only after a complete read.
                 IsProfileChanged = true;
             }
             catch(IOException)

@@ -18,20 +18,20 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// Runs when the save button is clicked. It shows the save dialog in the settings folder and,
     /// if a name is chosen, writes all values and reports the result in statusLabel.
     /// </summary>
-    private void SaveSettings_Click(object sender, System.EventArgs e)
+    private void SaveProfile_Click(object sender, System.EventArgs e)
     {
         // StartDirectory is used as the base folder, so the dialog opens in its settings subfolder;
         // the user can still browse elsewhere.
-        SaveDialogRow01.InitialDirectory = StartDirectory + "\\settings";
+        SaveProfileDialog.InitialDirectory = StartDirectory + "\\settings";
 
         // The last result is hidden first. Both the success path and the failure path end with
         // break, so one confirmed dialog gives exactly one save attempt. Pressing Cancel ends the
         // loop before anything is opened or written.
         statusLabel.Visible = false;
-        while(SaveDialogRow01.ShowDialog() == DialogResult.OK)
+        while(SaveProfileDialog.ShowDialog() == DialogResult.OK)
         {
 
-            System.String fileName = SaveDialogRow01.FileName;
+            System.String fileName = SaveProfileDialog.FileName;
 
             try
             {
@@ -248,10 +248,10 @@ public partial class SettingsForm : System.Windows.Forms.Form
     private void LoadRim1_Click(object sender, System.EventArgs e)
     {
         // Opens in the Rims subfolder under the settings folder of StartDirectory.
-        OpenDialogRow01.InitialDirectory = StartDirectory + "\\settings\\Rims";
-        if (OpenDialogRow01.ShowDialog() == DialogResult.OK)
+        LoadRim1Dialog.InitialDirectory = StartDirectory + "\\settings\\Rims";
+        if (LoadRim1Dialog.ShowDialog() == DialogResult.OK)
         {
-            System.String fileName = OpenDialogRow01.FileName;
+            System.String fileName = LoadRim1Dialog.FileName;
             try
             {
                 // With no process of that name running, nothing is read or written and no message
@@ -292,19 +292,19 @@ public partial class SettingsForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// Same as the first rim loader but for the second slot, using OpenDialogRow02 and the Slot02
+    /// Same as the first rim loader but for the second slot, using LoadRim2Dialog and the Slot02
     /// offsets.
     /// </summary>
     private void LoadRim2_Click(object sender, System.EventArgs e)
     {
-        OpenDialogRow02.InitialDirectory = StartDirectory + "\\settings\\Rims";
+        LoadRim2Dialog.InitialDirectory = StartDirectory + "\\settings\\Rims";
 
         // The break at the end of the body runs after every attempt, so the dialog is shown once
         // per click whatever the outcome.
-        while(OpenDialogRow02.ShowDialog() == DialogResult.OK)
+        while(LoadRim2Dialog.ShowDialog() == DialogResult.OK)
         {
 
-            System.String fileName = OpenDialogRow02.FileName;
+            System.String fileName = LoadRim2Dialog.FileName;
 
             try
             {
@@ -337,15 +337,15 @@ public partial class SettingsForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// Third rim slot; identical steps with OpenDialogRow03 and the Slot03 offsets, shown once
+    /// Third rim slot; identical steps with LoadRim3Dialog and the Slot03 offsets, shown once
     /// through an if rather than a loop.
     /// </summary>
     private void LoadRim3_Click(object sender, System.EventArgs e)
     {
-        OpenDialogRow03.InitialDirectory = StartDirectory + "\\settings\\Rims";
-        if (OpenDialogRow03.ShowDialog() == DialogResult.OK)
+        LoadRim3Dialog.InitialDirectory = StartDirectory + "\\settings\\Rims";
+        if (LoadRim3Dialog.ShowDialog() == DialogResult.OK)
         {
-            System.String fileName = OpenDialogRow03.FileName;
+            System.String fileName = LoadRim3Dialog.FileName;
 
             try
             {

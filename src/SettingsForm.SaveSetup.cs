@@ -12,18 +12,18 @@ using System.Windows.Forms;
 public partial class SettingsForm : Form
 {
     /// <summary>
-    /// Opens the dialog held in SaveDialogRow01b and, on OK, writes 72 values to the
+    /// Opens the dialog held in SaveSetupDialog and, on OK, writes 72 values to the
     /// chosen file: 30 Int16 values and 42 Single values.
     /// </summary>
-    private void OnSaveButtonClick(object sender, EventArgs e)
+    private void SaveSetup_Click(object sender, EventArgs e)
     {
         // The dialog starts in the settings folder under StartDirectory.
-        SetDialogInitialDirectory(SaveDialogRow01b, ConcatStrings(StartDirectory, "\\settings"));
+        SetDialogInitialDirectory(SaveSetupDialog, ConcatStrings(StartDirectory, "\\settings"));
         // The last result is hidden first. Any result other than OK then skips the write entirely.
         SetToolStripItemVisible(statusLabel, false);
-        if (ShowDialogBox(SaveDialogRow01b) == DialogResult.OK)
+        if (ShowDialogBox(SaveSetupDialog) == DialogResult.OK)
         {
-            string fileName = GetDialogFileName(SaveDialogRow01b);
+            string fileName = GetDialogFileName(SaveSetupDialog);
             try
             {
                 // The values are collected in memory and the file is written only once every one

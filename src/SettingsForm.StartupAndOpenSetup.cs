@@ -2,7 +2,7 @@
  * Builds the settings window, sets the starting selections of its drop-down lists, and loads a
  * saved binary setup file into its input fields. The constructor fills the form's state before
  * `InitializeComponent` and sets list defaults after it. `StartDirectory` holds the working
- * directory, and `OpenSettingsFile` later uses it to find the settings folder. The file is read in
+ * directory, and `OpenSetup_Click` later uses it to find the settings folder. The file is read in
  * a fixed order of fields, and each field goes straight into a text box or a list index. The about
  * box runs on its own thread with its own message loop. The timer's tick writes changed values into
  * a running LFS process.
@@ -21,7 +21,7 @@ public partial class SettingsForm : Form
     /// Fields are set before `InitializeComponent`, and list indexes are set after it, because the
     /// combo boxes exist only once that call has created them. `StartDirectory` stores the directory
     /// at startup, so later changes to the current directory do not move the settings folder that
-    /// `OpenSettingsFile` opens. Two list indexes are computed through `hashState` and `Module1.bc`
+    /// `OpenSetup_Click` opens. Two list indexes are computed through `hashState` and `Module1.bc`
     /// rather than written as literals.
     /// </summary>
     public SettingsForm()
@@ -166,7 +166,7 @@ public partial class SettingsForm : Form
     {
         Application.Run(new AboutBox());
     }
-    private void OnAboutClick (object sender, EventArgs e) 
+    private void About_Click (object sender, EventArgs e) 
     {
        new Thread(RunAboutBox).Start();
     }
@@ -191,13 +191,13 @@ public partial class SettingsForm : Form
     /// Singles, except the last group, which has six Singles. That makes 4 + 5 × 38 + 34 = 228
     /// bytes, read little-endian by `BinaryReader`.
     /// </summary>
-    private void OpenSettingsFile (object sender, EventArgs e)
+    private void OpenSetup_Click (object sender, EventArgs e)
     {
-        OpenProjectDialog.InitialDirectory = StartDirectory + "\\settings";
+        OpenSetupDialog.InitialDirectory = StartDirectory + "\\settings";
         statusLabel.Visible = false;
-        if (OpenProjectDialog.ShowDialog () == DialogResult.OK)
+        if (OpenSetupDialog.ShowDialog () == DialogResult.OK)
         {
-            string filename = OpenProjectDialog.FileName;
+            string filename = OpenSetupDialog.FileName;
             try
             {
                 // If the file is shorter than the layout, `ReadSingle` or `ReadInt16` throws

@@ -127,12 +127,12 @@ public partial class SettingsForm : Form
 	private GroupBox GroupOptions;
 
 	/// <summary>
-	/// SaveDialogRow01 and SaveDialogRow01b are two separate dialog objects, so each keeps its own
+	/// SaveProfileDialog and SaveSetupDialog are two separate dialog objects, so each keeps its own
 	/// last FileName and settings.
 	/// </summary>
-	private SaveFileDialog SaveDialogRow01;
+	private SaveFileDialog SaveProfileDialog;
 
-	private OpenFileDialog OpenProjectDialog;
+	private OpenFileDialog OpenSetupDialog;
 
 	/// <summary>
 	/// These are Labels, so they only display text and accept no input, and they do not enforce any
@@ -183,8 +183,8 @@ public partial class SettingsForm : Form
 	private TabPage TabAdvanced;
 
 	/// <summary>
-	/// Each control type numbers its own rows: TextBoxRow, ComboRow, GroupRow, LabelRow, ButtonRow,
-	/// TrackBarRow and the dialog fields each run a separate sequence. TextBoxRow01 and ComboRow01
+	/// Each control type numbers its own rows: TextBoxRow, ComboRow, GroupRow, LabelRow, ButtonRow
+	/// and TrackBarRow each run a separate sequence. TextBoxRow01 and ComboRow01
 	/// are therefore not linked by their number alone.
 	/// </summary>
 	private TextBox TextBoxRow01;
@@ -373,9 +373,9 @@ public partial class SettingsForm : Form
 	/// </summary>
 	private ToolTip ToolTipMain;
 
-	private Button ButtonRow01;
+	private Button OpenSetupButton;
 
-	private Button ButtonRow02;
+	private Button SaveSetupButton;
 
 	/// <summary>
 	/// statusLabel is the only control field with a lower-case name. It is a ToolStripStatusLabel
@@ -383,17 +383,17 @@ public partial class SettingsForm : Form
 	/// </summary>
 	private ToolStripStatusLabel statusLabel;
 
-	private Button ButtonRow03;
+	private Button LoadProfileButton;
 
-	private Button ButtonRow04;
+	private Button SaveProfileButton;
 
 	private TextBox TextBoxRow67;
 
-	private Button ButtonRow05;
+	private Button OpenAllButton;
 
-	private Button ButtonRow06;
+	private Button SaveAllButton;
 
-	private Button ButtonRow07;
+	private Button AboutButton;
 
 	private Button ButtonRow08;
 
@@ -460,21 +460,21 @@ public partial class SettingsForm : Form
 
 	private TextBox TextBoxRow85;
 
-	private Button ButtonRow09;
+	private Button LoadRim1Button;
 
-	private Button ButtonRow10;
+	private Button LoadRim2Button;
 
-	private Button ButtonRow11;
+	private Button LoadRim3Button;
 
 	/// <summary>
 	/// Each OpenFileDialog field is its own object. ShowDialog returns DialogResult.OK only when
 	/// the user confirms, and FileName is meaningful only after that result.
 	/// </summary>
-	private OpenFileDialog OpenDialogRow01;
+	private OpenFileDialog LoadRim1Dialog;
 
-	private OpenFileDialog OpenDialogRow02;
+	private OpenFileDialog LoadRim2Dialog;
 
-	private OpenFileDialog OpenDialogRow03;
+	private OpenFileDialog LoadRim3Dialog;
 
 	private TextBox TextBoxRow86;
 
@@ -706,9 +706,9 @@ public partial class SettingsForm : Form
 
 	private Label LabelRow59;
 
-	private SaveFileDialog SaveDialogRow01b;
+	private SaveFileDialog SaveSetupDialog;
 
-	private OpenFileDialog OpenDialogRow04;
+	private OpenFileDialog LoadProfileDialog;
 
 	private Label LabelRow60;
 
@@ -726,17 +726,17 @@ public partial class SettingsForm : Form
 
 	private Button ButtonRow15;
 
-	private OpenFileDialog OpenDialogRow05;
+	private OpenFileDialog OpenAllDialog;
 
-	private SaveFileDialog SaveDialogRow02;
+	private SaveFileDialog SaveAllDialog;
 
 	private TabPage TabExtraTwo;
 
-	private Button ButtonRow16;
+	private Button LoadValues1Button;
 
-	private Button ButtonRow17;
+	private Button LoadValues2Button;
 
-	private Button ButtonRow18;
+	private Button LoadValues3Button;
 
 	private Label LabelRow61;
 
@@ -784,11 +784,11 @@ public partial class SettingsForm : Form
 
 	private TextBox TextBoxRow154;
 
-	private OpenFileDialog OpenDialogRow06;
+	private OpenFileDialog LoadValues1Dialog;
 
-	private OpenFileDialog OpenDialogRow07;
+	private OpenFileDialog LoadValues2Dialog;
 
-	private OpenFileDialog OpenDialogRow08;
+	private OpenFileDialog LoadValues3Dialog;
 
 	private Label LabelRow69;
 

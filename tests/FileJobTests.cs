@@ -78,19 +78,19 @@ public class FileJobTests : IDisposable
 	[Fact]
 	public void SetupSavedThenOpenedGivesBackEveryValueOfTheSixGroups()
 	{
-		RoundTrip("ButtonRow02", "ButtonRow01", 228, 72, "IsSetupChanged");
+		RoundTrip("SaveSetupButton", "OpenSetupButton", 228, 72, "IsSetupChanged");
 	}
 
 	[Fact]
 	public void ProfileSavedThenLoadedGivesBackEveryValueAndAllSixTrackbars()
 	{
-		RoundTrip("ButtonRow04", "ButtonRow03", 472, 131, "IsProfileChanged");
+		RoundTrip("SaveProfileButton", "LoadProfileButton", 472, 131, "IsProfileChanged");
 	}
 
 	[Fact]
 	public void AllSavedThenOpenedGivesBackEveryValue()
 	{
-		RoundTrip("ButtonRow06", "ButtonRow05", 700, 203, "IsSetupChanged");
+		RoundTrip("SaveAllButton", "OpenAllButton", 700, 203, "IsSetupChanged");
 	}
 
 	[Fact]
@@ -100,16 +100,16 @@ public class FileJobTests : IDisposable
 		using (SettingsForm form = new SettingsForm())
 		{
 			Fill(form);
-			Click(form, "ButtonRow02", setup);
-			Click(form, "ButtonRow06", all);
+			Click(form, "SaveSetupButton", setup);
+			Click(form, "SaveAllButton", all);
 			Assert.Equal(File.ReadAllBytes(all).Skip(444).Take(228), File.ReadAllBytes(setup));
 		}
 	}
 
 	[Theory]
-	[InlineData("ButtonRow16", new[] { "TextBoxRow147", "TextBoxRow148", "TextBoxRow149", "TextBoxRow150", "TextBoxRow141" })]
-	[InlineData("ButtonRow17", new[] { "TextBoxRow143", "TextBoxRow144", "TextBoxRow145", "TextBoxRow146", "TextBoxRow140" })]
-	[InlineData("ButtonRow18", new[] { "TextBoxRow152", "TextBoxRow153", "TextBoxRow154", "TextBoxRow151", "TextBoxRow142" })]
+	[InlineData("LoadValues1Button", new[] { "TextBoxRow147", "TextBoxRow148", "TextBoxRow149", "TextBoxRow150", "TextBoxRow141" })]
+	[InlineData("LoadValues2Button", new[] { "TextBoxRow143", "TextBoxRow144", "TextBoxRow145", "TextBoxRow146", "TextBoxRow140" })]
+	[InlineData("LoadValues3Button", new[] { "TextBoxRow152", "TextBoxRow153", "TextBoxRow154", "TextBoxRow151", "TextBoxRow142" })]
 	public void FiveValueLoaderPutsTheFileIntoItsFiveBoxes(string button, string[] boxes)
 	{
 		string file = Path.Combine(folder, "five.dat");
@@ -137,7 +137,7 @@ public class FileJobTests : IDisposable
 		}
 		using (SettingsForm form = new SettingsForm())
 		{
-			Click(form, "ButtonRow01", file);
+			Click(form, "OpenSetupButton", file);
 			Assert.Equal("2", Get<TextBox>(form, "TextBoxRow06").Text);
 			Assert.Equal(3, Get<ComboBox>(form, "ComboRow01").SelectedIndex);
 			Assert.Equal("7", Get<TextBox>(form, "TextBoxRow08").Text);
@@ -148,9 +148,9 @@ public class FileJobTests : IDisposable
 	}
 
 	[Theory]
-	[InlineData("ButtonRow01", 4)]
-	[InlineData("ButtonRow03", 0)]
-	[InlineData("ButtonRow05", 0)]
+	[InlineData("OpenSetupButton", 4)]
+	[InlineData("LoadProfileButton", 0)]
+	[InlineData("OpenAllButton", 0)]
 	public void ListIndexOutOfRangeEndsAsAFailedLoad(string button, int offset)
 	{
 		string file = Path.Combine(folder, "index.dat");
@@ -166,9 +166,9 @@ public class FileJobTests : IDisposable
 	}
 
 	[Theory]
-	[InlineData("ButtonRow02", "TextBoxRow62")]
-	[InlineData("ButtonRow04", "TextBoxRow155")]
-	[InlineData("ButtonRow06", "TextBoxRow155")]
+	[InlineData("SaveSetupButton", "TextBoxRow62")]
+	[InlineData("SaveProfileButton", "TextBoxRow155")]
+	[InlineData("SaveAllButton", "TextBoxRow155")]
 	public void SaveWithAnEmptyBoxKeepsTheOldFileAndSaysItFailed(string button, string box)
 	{
 		string file = Path.Combine(folder, "old.dat");
@@ -191,7 +191,7 @@ public class FileJobTests : IDisposable
 		using (SettingsForm form = new SettingsForm())
 		{
 			var before = Values(form);
-			Assert.NotNull(Click(form, "ButtonRow05", null));
+			Assert.NotNull(Click(form, "OpenAllButton", null));
 			Assert.Equal(before, Values(form));
 			Assert.False(Get<bool>(form, "IsSetupChanged") || Get<bool>(form, "IsProfileChanged"));
 		}
@@ -202,7 +202,7 @@ public class FileJobTests : IDisposable
 	{
 		using (SettingsForm form = new SettingsForm())
 		{
-			Click(form, "ButtonRow07");
+			Click(form, "AboutButton");
 			AboutBox about = null;
 			Pump(() => (about = Application.OpenForms.OfType<AboutBox>().FirstOrDefault()) != null && about.IsHandleCreated);
 			Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, (int)about.Invoke(new Func<int>(() => Thread.CurrentThread.ManagedThreadId)));

@@ -61,7 +61,7 @@ public class GameTests : IDisposable
 		string file = Path.GetTempFileName();
 		File.WriteAllBytes(file, rim);
 		Attach();
-		Assert.EndsWith("\\settings\\Rims", Click(form, "ButtonRow" + (8 + slot).ToString("00"), file).InitialDirectory);
+		Assert.EndsWith("\\settings\\Rims", Click(form, "LoadRim" + slot + "Button", file).InitialDirectory);
 		File.Delete(file);
 		byte[][] cars = StopGame();
 		int rims = Offset("RimSettings", slot);
@@ -151,12 +151,12 @@ public class GameTests : IDisposable
 			}
 		byte[] setup = File.ReadAllBytes(file);
 		Attach();
-		Click(form, "ButtonRow01", file);
+		Click(form, "OpenSetupButton", file);
 		Pump(() => !Get<bool>(form, "IsSetupChanged"));
 		Click(form, "ApplyButton");
 		Pump(() => !Get<bool>(form, "IsSetupChanged"));
 		File.Delete(file);
-		Click(form, "ButtonRow02", file);
+		Click(form, "SaveSetupButton", file);
 		Assert.Equal(setup, File.ReadAllBytes(file));
 		File.Delete(file);
 		byte[][] cars = StopGame();
@@ -185,7 +185,7 @@ public class GameTests : IDisposable
 		File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
 		form.Show();
 		Click(form, "ApplyButton");
-		Click(form, "ButtonRow09", file);
+		Click(form, "LoadRim1Button", file);
 		for (int i = 0; i < 20; i++)
 		{
 			Application.DoEvents();
