@@ -530,7 +530,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
     /// </summary>
     public class TimingBlock
     {
-        public ulong Word1;
+        public ulong ModuleBase;
         public ulong Word2;
         public ulong Word3;
         public ulong Word4;

@@ -4,8 +4,8 @@
  * hard-coded sequence: text boxes become Single or Int16, combo indexes become Int16, track bars
  * become Int32 and check states become Boolean. The file has no field names, so its layout is
  * defined only by that sequence. Each rim loader finds its target by reading a 4-byte pointer from
- * the process at Options.Word1 plus a per-slot offset, then adding a second per-slot offset. The
- * three loaders differ only in their dialog and slot members.
+ * the process at Options.ModuleBase plus a per-slot offset, then adding a second per-slot offset.
+ * The three loaders differ only in their dialog and slot members.
  */
 using System;
 using System.Diagnostics;
@@ -258,10 +258,9 @@ public partial class SettingsForm : System.Windows.Forms.Form
                 // is shown.
                 if (Process.GetProcessesByName("LFS").Length != 0)
                 {
-                    int bytesRead;
-                    // Reads 4 bytes at Options.Word1 plus PointerOffsets.Slot01; those bytes hold
-                    // a 32-bit address inside the target process.
-                    byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + ConfigHost.PointerOffsets.Slot01, 4u, out bytesRead);
+                    // Reads 4 bytes at Options.ModuleBase plus PointerOffsets.Slot01; those bytes
+                    // hold a 32-bit address inside the target process.
+                    byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.ModuleBase + ConfigHost.PointerOffsets.Slot01, 4u, out _);
                     // The bytes are read as a little-endian Int32; for example, bytes 00 10 40 00
                     // give 0x00401000.
                     int address = BitConverter.ToInt32(pointer, 0);
@@ -310,10 +309,9 @@ public partial class SettingsForm : System.Windows.Forms.Form
             {
                 if (Process.GetProcessesByName("LFS").Length != 0)
                 {
-                    int bytesRead;
                     // Only the PointerOffsets and RimSettings members differ from the first
                     // loader; the target address is built the same way.
-                    byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + ConfigHost.PointerOffsets.Slot02, 4u, out bytesRead);
+                    byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.ModuleBase + ConfigHost.PointerOffsets.Slot02, 4u, out _);
                     int address = BitConverter.ToInt32(pointer, 0);
                     address += ConfigHost.RimSettings.Slot02;
 
@@ -351,8 +349,7 @@ public partial class SettingsForm : System.Windows.Forms.Form
             {
                 if (Process.GetProcessesByName("LFS").Length != 0)
                 {
-                    int bytesRead;
-                    byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + ConfigHost.PointerOffsets.Slot03, 4u, out bytesRead);
+                    byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.ModuleBase + ConfigHost.PointerOffsets.Slot03, 4u, out _);
                     int address = BitConverter.ToInt32(pointer, 0);
                     address += ConfigHost.RimSettings.Slot03;
 

@@ -76,10 +76,10 @@ public partial class SettingsForm : Form
     private Process Game;
 
     /// <summary>
-    /// Attaches to a running LFS, keeping its main module's base in `Options.Word1`, then writes
-    /// what a raised flag marks as changed into each car slot: `IsSetupChanged` the six setup groups
-    /// as Setup1-6, `IsProfileChanged` the three profiles as Profile1-3. Each flag is lowered before
-    /// the controls are read, so a bad number throws once and not on every tick.
+    /// Attaches to a running LFS, keeping its main module's base in `Options.ModuleBase`, then
+    /// writes what a raised flag marks as changed into each car slot: `IsSetupChanged` the six setup
+    /// groups as Setup1-6, `IsProfileChanged` the three profiles as Profile1-3. Each flag is lowered
+    /// before the controls are read, so a bad number throws once and not on every tick.
     /// </summary>
     private void RefreshTimer_Tick(object sender, EventArgs e)
     {
@@ -90,7 +90,7 @@ public partial class SettingsForm : Form
                 return;
             Game = found[0];
             ProcessMemory.OpenProcess(Game.Id);
-            Options.Word1 = (ulong)GetProcessMainModule(Game).BaseAddress.ToInt64();
+            Options.ModuleBase = (ulong)GetProcessMainModule(Game).BaseAddress.ToInt64();
         }
         if (IsSetupChanged)
         {
@@ -140,7 +140,8 @@ public partial class SettingsForm : Form
 
     /// <summary>
     /// Writes the records' fields in declared order, little-endian and back to back, at the given
-    /// offset inside the car block whose 32-bit address sits at `Options.Word1` plus pointerOffset.
+    /// offset inside the car block whose 32-bit address sits at `Options.ModuleBase` plus
+    /// pointerOffset.
     /// </summary>
     private void WriteRecords(int pointerOffset, int offset, params object[] records)
     {
@@ -152,7 +153,7 @@ public partial class SettingsForm : Form
                     writer.Write((short)field.GetValue(record));
                 else
                     writer.Write((float)field.GetValue(record));
-        byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.Word1 + pointerOffset, 4u, out int bytesRead);
+        byte[] pointer = ProcessMemory.ReadProcessMemory((IntPtr)(long)Options.ModuleBase + pointerOffset, 4u, out _);
         ProcessMemory.WriteProcessMemory((IntPtr)(BitConverter.ToInt32(pointer, 0) + offset), (uint)stream.Length, stream.ToArray());
     }
 

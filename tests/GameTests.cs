@@ -38,7 +38,7 @@ public class GameTests : IDisposable
 	private void Attach()
 	{
 		form.Show();
-		Pump(() => Get<SettingsForm.TimingBlock>(form, "Options").Word1 != 0);
+		Pump(() => Get<SettingsForm.TimingBlock>(form, "Options").ModuleBase != 0);
 	}
 
 	/// <summary>
@@ -192,7 +192,7 @@ public class GameTests : IDisposable
 			System.Threading.Thread.Sleep(10);
 		}
 		File.Delete(file);
-		Assert.Equal(0ul, Get<SettingsForm.TimingBlock>(form, "Options").Word1);
+		Assert.Equal(0ul, Get<SettingsForm.TimingBlock>(form, "Options").ModuleBase);
 		Assert.True(Get<bool>(form, "IsSetupChanged") && Get<bool>(form, "IsProfileChanged"));
 	}
 }
